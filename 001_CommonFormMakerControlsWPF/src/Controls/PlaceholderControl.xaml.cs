@@ -1,0 +1,62 @@
+using System.Collections.Generic;
+using System.Windows;
+using System.Windows.Controls;
+using FormMakerLogic;
+using FormMakerLogic.Placeholder;
+
+namespace CommonFormMakerControlsWPF.Controls
+{
+    /// <summary>
+    /// Interaction logic for PlaceholderControl.xaml
+    /// </summary>
+    public partial class PlaceholderControl : UserControl, IModelListener
+    {
+        public List<IPlaceHolderProvider> PlaceHolderProviders { get; } = new List<IPlaceHolderProvider>();
+
+        public PlaceholderControl()
+        {
+            InitializeComponent();
+
+            ProjectLogic.Instance.Listeners.Add(this);
+        }
+
+        /// <summary>
+        /// Zugehöriges TextBox-Control, wo PlaceHolder reingesetzt werden sollen
+        /// </summary>
+        public TextBox TextBox { get; set; }
+
+        private void ButtonInsertPlaceHolder_OnClick(object sender, RoutedEventArgs e)
+        {
+
+            var cur = (PlaceholderData) ComboPlaceHolders.SelectedItem;
+            if (cur != null)
+            {
+                var tmp = "{#"+cur.Placeholder+"#}";
+                var pos = TextBox.SelectionStart;
+
+
+                TextBox.Text = TextBox.Text.Insert(pos, tmp);
+                TextBox.SelectionStart = pos + tmp.Length;
+                TextBox.Focus();
+            }
+
+          
+        }
+
+        public void Update(ProjectLogic.NotificationType type, object obj)
+        {
+            if (type == ProjectLogic.NotificationType.ProjectModified)
+            {
+                ComboPlaceHolders.Items.Clear();
+                foreach (var phProvider in PlaceHolderProviders)
+                {
+                    
+                    foreach (var placeholderData in phProvider.GetPlaceholders())
+                    {
+                        ComboPlaceHolders.Items.Add(placeholderData);
+                    }
+                }
+            }
+        }
+    }
+}

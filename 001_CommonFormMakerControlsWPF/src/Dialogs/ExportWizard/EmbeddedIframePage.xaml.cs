@@ -1,0 +1,48 @@
+using System.ComponentModel;
+using System.ComponentModel.Design;
+using System.Windows;
+using CommonFormMakerControlsWPF.ViewModels.Dialogs.ExportWizard;
+using ICSharpCode.AvalonEdit.Highlighting;
+
+namespace CommonFormMakerControlsWPF.Dialogs.ExportWizard
+{
+  /// <summary>
+  /// Interaction logic for EmbeddedIframePage.xaml
+  /// </summary>
+  public partial class EmbeddedIframePage : IExportDialogService
+  {
+    public EmbeddedIframePage()
+    {
+      InitializeComponent();
+      if (LicenseManager.UsageMode == LicenseUsageMode.Designtime)
+      {
+        return;
+      }
+      Editor.SyntaxHighlighting = HighlightingManager.Instance.GetDefinition( "XML");
+      ViewModel.PropertyChanged += ViewModel_PropertyChanged;
+      ViewModel.ExportWizardDialogService = this;
+      UpdateEditor();
+    }
+
+    private void ViewModel_PropertyChanged(object sender, PropertyChangedEventArgs e)
+    {
+      if (e.PropertyName == "Html")
+        UpdateEditor();
+    }
+
+    private void UpdateEditor()
+    {
+      Editor.Text = ViewModel.Html;
+    }
+
+    public EmbeddedIframePageViewModel ViewModel
+    {
+      get { return (EmbeddedIframePageViewModel)this.Resources["ViewModel"]; }
+    }
+
+    public void ShowMessage(string msg)
+    {
+      MessageBox.Show( msg);
+    }
+  }
+}

@@ -1,0 +1,7 @@
+namespace CommonFormMakerControlsWPF.Messages {
+	/// <summary>
+	/// Message for export form
+	/// </summary>
+	public class ExportToFileMessage {
+	}
+}

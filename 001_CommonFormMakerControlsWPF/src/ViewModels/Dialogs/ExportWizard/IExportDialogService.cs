@@ -1,0 +1,11 @@
+namespace CommonFormMakerControlsWPF.ViewModels.Dialogs.ExportWizard
+{
+    /// <summary>
+    /// Interface that the dialog implements
+    /// </summary>
+    public interface IExportDialogService
+    {
+        void ShowMessage(string msg);
+
+    }
+}

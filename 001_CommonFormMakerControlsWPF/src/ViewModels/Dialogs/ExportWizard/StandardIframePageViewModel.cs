@@ -1,0 +1,182 @@
+using DALogic.Mvvm;
+using FormMakerLogic;
+using FormMakerLogic.Export;
+using FormMakerLogic.Model;
+using System.ComponentModel;
+using System.Windows;
+using System.Windows.Input;
+
+
+namespace CommonFormMakerControlsWPF.ViewModels.Dialogs.ExportWizard
+{
+    public class StandardIframePageViewModel : ViewModelBase
+    {
+        public IExportDialogService ExportWizardDialogService { get; set; }
+        public ICommand CommandCopy { get; private set; }
+        public ICommand CommandExport { get; private set; }
+        private readonly InlineFrameGenerator _generator = new InlineFrameGenerator();
+
+        public StandardIframePageViewModel()
+        {
+            _width = "100%";
+            _height = "800";
+            _name = "iframe";
+            _scrollbars = 0;
+            _responsive = true;
+            _frameBorder = false;
+            _allowTransparentBackground = false;
+            _url = "form.html";
+            CommandCopy = new RelayCommand(() =>
+            {
+                Clipboard.SetText(Html);
+                ExportWizardDialogService?.ShowMessage(Properties.Resources.StandardIframePageViewModel_StandardIframePageViewModel_HTML_code_copied_to_clipboard);
+            });
+
+            CommandExport = new RelayCommand(() =>
+            {
+                Messenger.Default.Send(new Messages.ExportToFileMessage());
+            });
+
+            if (LicenseManager.UsageMode == LicenseUsageMode.Designtime)
+            {
+                return;
+            }
+
+            ModelToViewModel();
+            UpdateHtml();
+        }
+
+        public void ModelToViewModel()
+        {
+            var step = ProjectLogic.Instance.Model.ExportWizardData.StandardIFrame;
+            Height = step.Height;
+            Width = step.Width;
+            Name = step.Name;
+            Url = step.FileName;
+            if (Url == "")
+            {
+                Url = "form.html";
+            }
+            FrameBorder = step.Frameborder;
+            Responsive = step.Responsive;
+            Scrollbars = step.Scrollbars;
+            AllowTransparentBackground = step.Transparent;
+        }
+
+        public void ViewModelToModel()
+        {
+            var step = ProjectLogic.Instance.Model.ExportWizardData.StandardIFrame;
+            step.Height = _height;
+            step.Width = _width;
+            step.Name = _name;
+            step.FileName = _url;
+            step.Frameborder = _frameBorder;
+            step.Responsive = _responsive;
+            step.Scrollbars = _scrollbars;
+            step.Transparent = _allowTransparentBackground;
+        }
+
+        private void UpdateHtml()
+        {
+            ViewModelToModel();
+            Html = _generator.GenerateStandard(
+                ProjectLogic.Instance.Model.ExportWizardData.StandardIFrame);
+        }
+
+        public string Width
+        {
+            get => _width;
+            set
+            {
+                Set(() => Width, ref _width, value);
+                UpdateHtml();
+            }
+        }
+        public string Height
+        {
+            get => _height;
+            set
+            {
+                Set(() => Height, ref _height, value);
+                UpdateHtml();
+            }
+        }
+        public string Name
+        {
+            get => _name;
+            set
+            {
+                Set(() => Name, ref _name, value);
+                UpdateHtml();
+            }
+        }
+
+        public string Url
+        {
+            get => _url;
+            set
+            {
+                Set(() => Url, ref _url, value);
+                UpdateHtml();
+            }
+        }
+
+        public bool Responsive
+        {
+            get => _responsive;
+            set
+            {
+                Set(() => Responsive, ref _responsive, value);
+                UpdateHtml();
+            }
+        }
+
+        public bool FrameBorder
+        {
+            get => _frameBorder;
+            set
+            {
+                Set(() => FrameBorder, ref _frameBorder, value);
+                UpdateHtml();
+            }
+        }
+
+        public bool AllowTransparentBackground
+        {
+            get => _allowTransparentBackground;
+            set
+            {
+                Set(() => AllowTransparentBackground, ref _allowTransparentBackground, value);
+                UpdateHtml();
+            }
+        }
+
+        public int Scrollbars
+        {
+            get => _scrollbars;
+            set
+            {
+                Set(() => Scrollbars, ref _scrollbars, value);
+                UpdateHtml();
+            }
+        }
+
+        public string Html
+        {
+            get => _html;
+            set => Set(() => Html, ref _html, value);
+        }
+
+
+        private string _width;
+        private string _height;
+        private string _name;
+        private string _url;
+        private bool _responsive;
+        private bool _frameBorder;
+        private bool _allowTransparentBackground;
+        private int _scrollbars;
+        private string _html;
+
+    }
+}

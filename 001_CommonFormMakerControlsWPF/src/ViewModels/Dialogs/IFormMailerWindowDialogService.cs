@@ -1,0 +1,23 @@
+using System.Windows;
+
+namespace CommonFormMakerControlsWPF.ViewModels.Dialogs
+{
+    public interface IFormmailerWindowDialogService
+    {
+        void Close();
+
+        /// <summary>
+        /// Frage nach Input, gibt false zurück, wenn OK, 
+        /// </summary>
+        /// <returns></returns>
+        bool InputDialog(string inText, out string outText);
+
+        MessageBoxResult SaveQuery();
+
+        /// <summary>
+        /// gib false zurück, wenn wirklich gelöscht werden soll
+        /// </summary>
+        /// <returns></returns>
+        bool DeleteQuery();
+    }
+}

@@ -1,0 +1,11 @@
+namespace CommonFormMakerControlsWPF.ViewModels.Dialogs
+{
+    public interface IManageTemplateDialogService
+    {
+        /// <summary>
+        /// gibt false zurück, wenn wirklich gelöscht werden soll
+        /// </summary>
+        /// <returns></returns>
+        bool DeleteTemplate();
+    }
+}

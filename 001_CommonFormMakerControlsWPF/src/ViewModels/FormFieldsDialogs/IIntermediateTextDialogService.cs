@@ -1,0 +1,7 @@
+namespace CommonFormMakerControlsWPF.ViewModels.FormFieldsDialogs
+{
+    public interface IInterMediateTextDialogService : IFormFieldDialogService
+    {
+        string IntermediateText { get; set; }
+    }
+}

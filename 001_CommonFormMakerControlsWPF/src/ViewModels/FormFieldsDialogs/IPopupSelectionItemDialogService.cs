@@ -1,0 +1,9 @@
+namespace CommonFormMakerControlsWPF.ViewModels.FormFieldsDialogs
+{
+    public interface IPopupSelectionItemDialogService
+    {
+        void Close();
+
+        void ValidationError();
+    }
+}

@@ -1,0 +1,35 @@
+using FormMakerLogic.Model;
+
+namespace CommonFormMakerControlsWPF.ViewModels.FormFieldsDialogs
+{
+    public class IntermediateTextDialogViewModel : AFormFieldDialogViewModel
+    {
+        private bool _transmit;
+        public string IntermediateText
+        {
+            get => (FormFieldDialogService as IInterMediateTextDialogService)?.IntermediateText;
+            set => ((IInterMediateTextDialogService)FormFieldDialogService).IntermediateText = value;
+        }
+
+
+        public override void FormToModel()
+        {
+            var intermediateTextData = (IntermediateTextData) FormField;
+            intermediateTextData.Beschriftung = IntermediateText;
+            intermediateTextData.Transmit = Transmit;
+        }
+
+        public sealed override void ModelToForm()
+        {
+            var intermediateTextData = (IntermediateTextData) FormField;
+            IntermediateText = intermediateTextData.Beschriftung;
+            Transmit = intermediateTextData.Transmit;
+        }
+
+        public bool Transmit
+        {
+            get => _transmit;
+            set =>Set(() => Transmit, ref _transmit, value);
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace CommonFormMakerControlsWPF.ViewModels.MainFormPanels
+{
+    public class MailTextPanelViewModel : ABaseMainFormViewModel
+    {
+    }
+}

@@ -1,0 +1,117 @@
+/*
+ * Builds an HttpClient for a fixed test address and fetches it, asking for proxy credentials only
+ * when they are needed. With no system proxy, or with the address bypassed, a plain client is
+ * used. Otherwise credentials reloaded from the XML file become a handler. When none are usable,
+ * ShowProxyDialog opens ProxySettings on the same ProxyHelper, so the values typed there feed the
+ * handler.
+ */
+using System;
+using System.Net.Http;
+using System.Windows;
+using System.Windows.Controls;
+
+using GalriTor.Logic;
+using GalriTor.Dialog;
+
+namespace GalriTor
+{
+    /// <summary>
+    /// Interaktionslogik für "MainWindow.xaml"
+    /// </summary>
+    public partial class MainWindow : Window
+    {
+        public MainWindow()
+        {
+            InitializeComponent();
+        }
+
+        private void Button_Click(object sender, RoutedEventArgs e)
+        {
+            // This dialog uses the default file folder, not the path set in the other handler.
+            ProxySettings ps = new ProxySettings(new ProxyHelper("https://proxytest.example/temp/test.html"));
+            ps.ShowDialog();
+        }
+
+
+        private async void btnHTTPClient_Click(object sender, RoutedEventArgs e)
+        {
+            string _url = "https://proxytest.example/temp/test.html";
+            string _filepath = "c:\\Users\\SampleUser\\Desktop\\";
+            ProxyHelper proxyHelper = new ProxyHelper(_url);
+            // Set before the checks below, since CredentialsExists reloads from FileName, which is
+            // built from FilePath.
+            proxyHelper.FilePath = _filepath;
+
+            HttpClient _httpClient;
+
+            if (proxyHelper.ProxyExists)
+            {
+                if (proxyHelper.CredentialsExists)
+                {
+                    
+                    // Each read builds a new handler, or returns null when the username or
+                    // password is empty.
+                    if (proxyHelper.HttpClientHandler != null)
+                    {
+                        _httpClient = new HttpClient(proxyHelper.HttpClientHandler);
+                    } else
+                    {
+                        _httpClient = ShowProxyDialog(proxyHelper);
+                    }
+                } else
+                {
+                    _httpClient = ShowProxyDialog(proxyHelper);
+                }
+            } else
+            {
+                _httpClient = new HttpClient();
+            }
+
+            try
+            {
+                Console.WriteLine("Serverrückmeldung Aktivierung: " + await _httpClient.GetStringAsync(_url));
+            } catch (Exception err)
+            {
+                Console.WriteLine("Feher/Exception: " + err.Message);
+                // Only HTTP failures rerun the whole handler, which re-reads the file and may show
+                // the dialog again; other errors are only logged.
+                if (err is HttpRequestException)
+                {                  
+                    btnHTTPClient_Click(this, e);                   
+                }
+            }
+        }
+
+        private HttpClient ShowProxyDialog(ProxyHelper proxyHelper)
+        {
+            ProxySettings ps = new ProxySettings(proxyHelper);
+            ps.Owner = this;
+            ps.ShowDialog();
+
+            // Only OK sets DialogResult to true; any other close, or a null handler, falls back to
+            // a plain HttpClient.
+            if (ps.DialogResult.HasValue)
+            {
+                if (ps.DialogResult.Value && proxyHelper.HttpClientHandler!=null)
+                {
+                    HttpClient httpClient = new HttpClient(proxyHelper.HttpClientHandler);
+                    MessageBox.Show("Username: " + ps.ProxyHelper.Credentials.Username
+                        + "; Passwort: " + ps.ProxyHelper.Credentials.Password);
+                    
+                    return httpClient;
+                } else
+                {
+                    HttpClient httpClient = new HttpClient();
+                    MessageBox.Show("Proxy-Dialog closed!!!");
+                    return httpClient;
+                }
+            } else
+            {
+                HttpClient httpClient = new HttpClient();
+                MessageBox.Show("Proxy-Dialog closed!!!");
+                return httpClient;
+            }
+           
+        }
+    }
+}

@@ -1,0 +1,44 @@
+using FormMakerLogic.Export;
+using FormMakerLogic.Model;
+using OrderFormLogic.Properties;
+using System;
+
+namespace OrderFormLogic.Export.ExportStrategies
+{
+    public class AdditionalCssExportStrategy : IExportStrategy
+    {
+        private readonly DataModel _m;
+
+        public AdditionalCssExportStrategy()
+        {
+            _m = OfProjectLogic.Instance.Model;
+        }
+
+       
+
+        public string Apply(string html)
+        {
+            string additionalCss = "";
+                                   
+            switch (OfProjectLogic.Instance.OFModel.ComboFormType)
+            {
+                case 0:
+                {                   
+                   break;
+                }
+                case 1:
+                {                    
+                    break;
+                }
+                case 2:
+                {
+                    
+                    break;
+                }                            
+            }
+
+            html = html.Replace("<!-- CSS_BESTELL -->", additionalCss);
+            return html;
+        }
+    }
+}

@@ -1,0 +1,23 @@
+/*
+ * Treats the current template, custom or built-in as TemplateLoader returns it, as old when it
+ * lacks the <!--TEMPLATE:5--> marker.
+ */
+using System;
+using System.Linq;
+using System.IO.Compression;
+using FormMakerLogic.Export;
+
+namespace OrderFormLogic.Export
+{
+    public class TemplateVersionChecker
+    {
+        public static bool IsOldTemplate()
+        {
+            if (!TemplateLoader.GetTemplate().Contains("<!--TEMPLATE:5-->"))
+                return true;
+
+
+            return false;
+        }
+    }
+}
