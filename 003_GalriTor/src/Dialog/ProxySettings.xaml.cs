@@ -39,7 +39,14 @@ namespace GalriTor.Dialog
             }
             DialogResult = true;
             this.Close();
-        }        
+        }
+
+        private void btnCancel_Click(object sender, RoutedEventArgs e)
+        {
+            // Closes without saving.
+            DialogResult = false;
+            this.Close();
+        }
 
         private void txtPassword_PasswordChanged(object sender, RoutedEventArgs e)
         {
