@@ -2,7 +2,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using LandaBex;
-using CommonFormMakerControlsWPF.ViewModels.FormFieldDialogs;
+using CommonFormMakerControlsWPF.ViewModels.FormFieldsDialogs;
 using FormMakerLogic;
 using FormMakerLogic.Model;
 using LandaBex.Logic;
