@@ -28,21 +28,21 @@ namespace ZenneLia.LicenceLogic
             {
                 switch (AppType)
                 {
-                    case AppType.DAFormStandard:
+                    case AppType.DranoRaStandard:
                         return "14568";
-                    case AppType.DAFormPro:
+                    case AppType.DranoRaPro:
                         return "96777";
-                    case AppType.DABestell:
+                    case AppType.SolraFen:
                         return "25666";
-                    case AppType.DAHelpCreator:
+                    case AppType.CaldeRa:
                         return "78562";
-                    case AppType.DAMarkdown:
+                    case AppType.ZenleMex:
                         return "29383";
-                    case AppType.DAHTAccess:
+                    case AppType.WeldeVio:
                         return "85634";
-                    case AppType.DABestellPro:
+                    case AppType.SolraFenPro:
                         return "17122";
-                    case AppType.DAHelpCreatorPro:
+                    case AppType.CaldeRaPro:
                         return "77917";
                     default:
                         return null;
@@ -75,21 +75,21 @@ namespace ZenneLia.LicenceLogic
             {
                 switch (AppType)
                 {
-                    case AppType.DAFormStandard:
+                    case AppType.DranoRaStandard:
                         return Properties.Resources.UpdateURL_DAFormMakerStandard;
-                    case AppType.DAFormPro:
+                    case AppType.DranoRaPro:
                         return Properties.Resources.UpdateURL_DAFormMakerPro;
-                    case AppType.DABestell:
+                    case AppType.SolraFen:
                         return Properties.Resources.UpdateURL_DABestellFormularStandard;
-                    case AppType.DAHelpCreator:
+                    case AppType.CaldeRa:
                         return "";
-                    case AppType.DAMarkdown:
+                    case AppType.ZenleMex:
                         return "";
-                    case AppType.DAHTAccess:
+                    case AppType.WeldeVio:
                         return "";
-                    case AppType.DABestellPro:
+                    case AppType.SolraFenPro:
                         return Properties.Resources.UpdateURL_DABestellFormularPro;
-                    case AppType.DAHelpCreatorPro:
+                    case AppType.CaldeRaPro:
                         return "";
                     default:
                         return "";
