@@ -1,5 +1,6 @@
 using GalriTor.Logic;
 using System;
+using System.Configuration;
 using System.Linq;
 using System.Net.Http;
 using System.Net.NetworkInformation;
@@ -16,8 +17,8 @@ namespace ZenneLia.LicenceLogic
 {
     public class LicenceChecker : IUpdateLicenseCheck
     {
-        private static string phpActivationUrl = "https://activation.example/wp-custom/activation/activation.php";
-        private static string phpActivationUrlForOldSerial = "https://activation.example/wp-custom/activation/oldserialactivation.php";
+        private static string phpActivationUrl = ConfigurationManager.AppSettings["phpActivationUrl"] ?? "https://activation.example/wp-custom/activation/activation.php";
+        private static string phpActivationUrlForOldSerial = ConfigurationManager.AppSettings["phpActivationUrlForOldSerial"] ?? "https://activation.example/wp-custom/activation/oldserialactivation.php";
         public const string activationFileName = "act.inc";
 
         private ActivationInfos registrationInfos;
