@@ -57,6 +57,7 @@ namespace CommonFormMakerControlsWPF.ViewModels.Dialogs
                 {
                     ErrorMessage = result.OK ? "" : result.Msg;
                 }
+                ((RelayCommand)CommandOk).RaiseCanExecuteChanged();
             }
         }
 

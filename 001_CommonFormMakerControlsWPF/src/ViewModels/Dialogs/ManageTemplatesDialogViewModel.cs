@@ -52,7 +52,11 @@ namespace CommonFormMakerControlsWPF.ViewModels.Dialogs
         public int SelectedIndex
         {
             get => _selectedIndex;
-            set => Set(() => SelectedIndex, ref _selectedIndex, value);
+            set
+            {
+                Set(() => SelectedIndex, ref _selectedIndex, value);
+                ((RelayCommand)CommandDelete).RaiseCanExecuteChanged();
+            }
         }
     }
 }

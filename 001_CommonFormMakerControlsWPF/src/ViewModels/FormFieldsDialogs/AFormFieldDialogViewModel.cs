@@ -34,7 +34,7 @@ namespace CommonFormMakerControlsWPF.ViewModels.FormFieldsDialogs
         public string Name
         {
             get => _name;
-            set => Set(() => Name, ref _name, value.Trim());
+            set => Set(() => Name, ref _name, (value ?? "").Trim());
         }
         public string Beschriftung
         {

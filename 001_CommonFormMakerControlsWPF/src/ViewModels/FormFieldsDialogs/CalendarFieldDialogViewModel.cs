@@ -48,6 +48,7 @@ namespace CommonFormMakerControlsWPF.ViewModels.FormFieldsDialogs
         {
             base.ModelToForm();
             Groesse = CalFormField.Groesse;
+            Vorgabewert = CalFormField.Vorgabewert;
             Vorgabeloeschen = CalFormField.Vorgabeloeschen;
             StartYear = CalFormField.StartYear;
             EndYear = CalFormField.EndYear;

@@ -1,3 +1,5 @@
+using System;
+using FormMakerLogic;
 using FormMakerLogic.Model;
 
 namespace CommonFormMakerControlsWPF.ViewModels.MainFormPanels
@@ -10,6 +12,36 @@ namespace CommonFormMakerControlsWPF.ViewModels.MainFormPanels
         public W3CssDesignPanelViewModel()
         {
             W3CssData = Model.W3cssData;
+        }
+
+        public string SettingsFontHtmlHeading
+        {
+            get => Model.W3cssData.FontHeading;
+            set => WriteToModel(Model.W3cssData.FontHeading, value, v => Model.W3cssData.FontHeading = v);
+        }
+
+        public string SettingsFontHtmlText
+        {
+            get => Model.W3cssData.FontText;
+            set => WriteToModel(Model.W3cssData.FontText, value, v => Model.W3cssData.FontText = v);
+        }
+
+        public string SettingsColorHtmlBodyBg
+        {
+            get => Model.W3cssData.BodyBackgroundColor;
+            set => WriteToModel(Model.W3cssData.BodyBackgroundColor, value, v => Model.W3cssData.BodyBackgroundColor = v);
+        }
+
+        /// <summary>
+        /// Writes a changed setting into the project and marks the project dirty.
+        /// </summary>
+        private void WriteToModel(string oldValue, string value, Action<string> write)
+        {
+            if (oldValue != value)
+            {
+                write(value);
+                ProjectLogic.Instance.Dirty = true;
+            }
         }
     }
 }

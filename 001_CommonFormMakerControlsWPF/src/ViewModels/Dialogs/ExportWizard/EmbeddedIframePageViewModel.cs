@@ -43,14 +43,15 @@ namespace CommonFormMakerControlsWPF.ViewModels.Dialogs.ExportWizard
         public void ModelToViewModel()
         {
             var step = ProjectLogic.Instance.Model.ExportWizardData.EmbeddedIFrame;
-            Height = step.Height;
-            Width = step.Width;
-            Name = step.Name;
-            CompressHtml = step.CompressHtml;
-            FrameBorder = step.Frameborder;
-            Responsive = step.Responsive;
-            Scrollbars = step.Scrollbars;
-            AllowTransparentBackground = step.Transparent;
+            // fields, not setters: each setter writes all values back into the step
+            _height = step.Height;
+            _width = step.Width;
+            _name = step.Name;
+            _compressHtml = step.CompressHtml;
+            _frameBorder = step.Frameborder;
+            _responsive = step.Responsive;
+            _scrollbars = step.Scrollbars;
+            _allowTransparentBackground = step.Transparent;
         }
 
         public void ViewModelToModel()

@@ -49,18 +49,19 @@ namespace CommonFormMakerControlsWPF.ViewModels.Dialogs.ExportWizard
         public void ModelToViewModel()
         {
             var step = ProjectLogic.Instance.Model.ExportWizardData.StandardIFrame;
-            Height = step.Height;
-            Width = step.Width;
-            Name = step.Name;
-            Url = step.FileName;
-            if (Url == "")
+            // fields, not setters: each setter writes all values back into the step
+            _height = step.Height;
+            _width = step.Width;
+            _name = step.Name;
+            _url = step.FileName;
+            if (_url == "")
             {
-                Url = "form.html";
+                _url = "form.html";
             }
-            FrameBorder = step.Frameborder;
-            Responsive = step.Responsive;
-            Scrollbars = step.Scrollbars;
-            AllowTransparentBackground = step.Transparent;
+            _frameBorder = step.Frameborder;
+            _responsive = step.Responsive;
+            _scrollbars = step.Scrollbars;
+            _allowTransparentBackground = step.Transparent;
         }
 
         public void ViewModelToModel()
