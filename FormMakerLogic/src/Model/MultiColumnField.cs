@@ -1,0 +1,9 @@
+/*
+ * Row of up to four fields side by side (the fields are SubFields).
+ */
+namespace FormMakerLogic.Model
+{
+    public class MultiColumnField : AFormFieldData
+    {
+    }
+}
