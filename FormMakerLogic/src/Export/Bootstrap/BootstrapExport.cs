@@ -1,0 +1,56 @@
+/*
+ * Bootstrap layout: every field is a form-group row with the label beside the control; the
+ * sub-fields of a multi-column field share the row in equal columns (col-sm-*).
+ */
+using System;
+using System.Collections.Generic;
+using System.Text;
+using FormMakerLogic.Export.FieldGenerators;
+using FormMakerLogic.Model;
+
+namespace FormMakerLogic.Export.Bootstrap
+{
+    public class BootstrapExport : AFormExport
+    {
+        private readonly FieldGenerator _generator = new FieldGenerator("form-control", "");
+
+        protected override string CustomTemplate => _m.HtmlTemplateBootstrap;
+
+        protected override string GenerateRow(IList<AFormFieldData> fields)
+        {
+            var sb = new StringBuilder("\t<div class=\"form-group row\">" + Environment.NewLine);
+            foreach (AFormFieldData field in fields)
+            {
+                string label = "<label for=\"" + ExportHelper.EscapeAttribute(field.Name) + "\">" + _generator.GenerateLabel(field) + "</label>";
+                if (FieldGenerator.IsFullWidth(field))
+                {
+                    label = "";
+                }
+                if (fields.Count == 1 && label != "")
+                {
+                    sb.Append("\t\t" + label.Insert(6, " class=\"col-sm-3 col-form-label\"") + Environment.NewLine);
+                    sb.Append("\t\t<div class=\"col-sm-9\">" + _generator.GenerateControl(field) + "</div>" + Environment.NewLine);
+                }
+                else
+                {
+                    sb.Append("\t\t<div class=\"col-sm-" + (12 / fields.Count) + "\">" + label + _generator.GenerateControl(field) + "</div>" + Environment.NewLine);
+                }
+            }
+            return sb.Append("\t</div>" + Environment.NewLine).ToString();
+        }
+
+        public override string GenerateCSS()
+        {
+            BootstrapData b = _m.BootstrapData;
+            return "body { font-size: " + b.FontSize + "px;" + (b.FontText != "" ? " font-family: " + b.FontText + ";" : "")
+                + (b.Transparent ? "" : " background-color: #" + b.BackgroundColor + ";") + " }" + Environment.NewLine
+                + (b.FontHeading != "" ? "h1, h2, h3 { font-family: " + b.FontHeading + "; }" + Environment.NewLine : "")
+                + ".form-group { margin-bottom: " + b.VerticalSpacing + "px; }" + Environment.NewLine
+                + ".form-control { color: #" + _m.Bootstrap_edtTextColor + "; background-color: #" + _m.Bootstrap_edtHGColor + "; border: " + b.BorderWidth + "px "
+                + b.BorderStyle + " #" + b.BorderColor + "; border-radius: " + b.BorderRadius + "px; }" + Environment.NewLine
+                + ".form-control:focus { border-color: #" + b.ActiveBorderColor + ";" + (b.OuterGlow ? "" : " box-shadow: none;") + " }" + Environment.NewLine
+                + ".btn-primary { color: #" + b.ButtonFontColor + "; background-color: #" + b.ButtonBackgroundColor + "; }" + Environment.NewLine
+                + ".btn-primary:hover { color: #" + b.ButtonFontColorMouseOver + "; background-color: #" + b.ButtonBackgroundColorMouseOver + "; }" + Environment.NewLine;
+        }
+    }
+}

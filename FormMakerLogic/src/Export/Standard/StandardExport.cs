@@ -1,0 +1,53 @@
+/*
+ * Classic layout: every field is a table row with a label cell and a control cell; the sub-fields of
+ * a multi-column field share one row. <!-- FORMFIELDS --> must therefore sit inside a <table>.
+ */
+using System;
+using System.Collections.Generic;
+using System.Text;
+using FormMakerLogic.Export.FieldGenerators;
+using FormMakerLogic.Model;
+
+namespace FormMakerLogic.Export.Standard
+{
+    public class StandardExport : AFormExport
+    {
+        private readonly FieldGenerator _generator = new FieldGenerator("", "");
+
+        protected override string CustomTemplate => _m.HtmlTemplate;
+
+        protected override string GenerateRow(IList<AFormFieldData> fields)
+        {
+            if (fields.Count == 0)
+            {
+                return "";
+            }
+            // two columns a field; the last cell fills the row up to the widest row of the form
+            int extra = ExportHelper.GetMaxSpan(_m.FormFields) - 2 * fields.Count;
+            var sb = new StringBuilder("\t<tr>" + Environment.NewLine);
+            for (int i = 0; i < fields.Count; i++)
+            {
+                AFormFieldData field = fields[i];
+                int span = i == fields.Count - 1 ? extra : 0;
+                if (FieldGenerator.IsFullWidth(field))
+                {
+                    span += 2;
+                }
+                else
+                {
+                    span += 1;
+                    sb.Append("\t\t<td class=\"label\"><label for=\"" + ExportHelper.EscapeAttribute(field.Name) + "\">" + _generator.GenerateLabel(field) + "</label></td>" + Environment.NewLine);
+                }
+                sb.Append("\t\t<td" + (span > 1 ? " colspan=\"" + span + "\"" : "") + ">" + _generator.GenerateControl(field) + "</td>" + Environment.NewLine);
+            }
+            return sb.Append("\t</tr>" + Environment.NewLine).ToString();
+        }
+
+        public override string GenerateCSS()
+        {
+            return "body, td, th, input, select, textarea { font-family: " + _m.CboFontForm + "; font-size: " + _m.EdtSizeForm + "pt; color: #" + _m.EdtTextColor + "; }" + Environment.NewLine
+                + "table { background-color: #" + _m.EdtTabColor + "; }" + Environment.NewLine
+                + "td.label { vertical-align: top; }" + Environment.NewLine;
+        }
+    }
+}
