@@ -39,10 +39,10 @@ namespace FormMakerLogic.Model
         public string EdtEmail2 { get; set; } = "";
         public string EdtEmail3 { get; set; } = "";
         public string EdtSubject { get; set; } = "";
-        public string CboMailFormat { get; set; } = "";
+        public string CboMailFormat { get; set; } = "html";
         public string EdtThankYouPage { get; set; } = "";
-        public string CboTableAlign { get; set; } = "";
-        public string CboTarget { get; set; } = "";
+        public string CboTableAlign { get; set; } = "center";
+        public string CboTarget { get; set; } = "_self";
         public string EdtCaptchaLabel { get; set; } = "";
         public string EdtErrorMessage { get; set; } = "";
         #endregion
