@@ -1,0 +1,222 @@
+/*
+ * FormMakerLogic's export classes: the template engine and helpers the order form uses, the three
+ * layout exports on a small template below the test program's folder, and the export wizard's iframes.
+ */
+using System;
+using System.IO;
+using DALogic;
+using FormMakerLogic;
+using FormMakerLogic.Export;
+using FormMakerLogic.Export.Bootstrap;
+using FormMakerLogic.Export.Standard;
+using FormMakerLogic.Export.Template;
+using FormMakerLogic.Export.W3CSS;
+using FormMakerLogic.Model;
+using Xunit;
+
+namespace Tests
+{
+    public class FormMakerLogicExportTests : IDisposable
+    {
+        private const string Page = "<html><head><meta charset=\"<!-- CHARSET -->\"><title><!-- FORMTITLE --></title><style><!-- FORMCSS --></style></head>\n"
+            + "<body><form name=\"DAFORM\" action=\"<!-- FORMACTION -->\"><table>\n<!-- FORMFIELDS -->\n</table><!-- ANZAHL --><!-- MARK --><!-- TEXTENDE --></form></body></html>";
+
+        // below the program folder, where the exports look for templates
+        private readonly string dir = "fmexport-" + Guid.NewGuid().ToString("N");
+        private readonly TestProject project = new TestProject();
+
+        public void Dispose()
+        {
+            project.Dispose();
+            string full = Path.Combine(GlobalFunctions.GetApplicationPath(), dir);
+            if (Directory.Exists(full))
+            {
+                Directory.Delete(full, true);
+            }
+        }
+
+        private sealed class TestProject : ProjectLogic, IDisposable
+        {
+            private readonly ProjectLogic old = Instance;
+
+            public TestProject()
+            {
+                Instance = this;
+            }
+
+            public void Dispose()
+            {
+                Instance = old;
+            }
+        }
+
+        private sealed class MarkStrategy : IExportStrategy
+        {
+            public string Apply(string html)
+            {
+                return html.Replace("<!-- MARK -->", "strategy ran");
+            }
+        }
+
+        // writes a template and returns its path relative to the program folder, with the given separator
+        private string Write(string name, string text, char separator = '/')
+        {
+            Directory.CreateDirectory(Path.Combine(GlobalFunctions.GetApplicationPath(), dir));
+            File.WriteAllText(Path.Combine(GlobalFunctions.GetApplicationPath(), dir, name), text);
+            return dir + separator + name;
+        }
+
+        [Fact]
+        public void TemplateEngineFillsPlaceholdersAndRemovesOnlyTheNamedPart()
+        {
+            string path = Write("payment.html", "<b>{{bezahlung}}</b>\n{{#banktransfer}}<input value=\"banktransfer\">\n{{VorkasseLabel}}\n{{/banktransfer}}\n"
+                + "{{#banktransfer2}}<input value=\"banktransfer2\">{{/banktransfer2}}\n{{#paypal}}{{paypal}}{{/paypal}}<td colspan=\"<!--maxspan-->\">", '\\');
+            var te = new TemplateEngine(path, false);
+            te.Insert("bezahlung", "Zahlung");
+            te.Insert("paypal", "PayPal");
+            te.RemovePart("banktransfer");
+
+            Assert.Equal("<b>Zahlung</b>\n\n<input value=\"banktransfer2\">\nPayPal<td colspan=\"<!--maxspan-->\">", te.GetContent());
+        }
+
+        [Fact]
+        public void ClearPlaceHoldersLeavesScriptBracesAndComments()
+        {
+            const string script = "<script>\n<!-- keep -->\nfunction f() { if (x) {return;} }\n";
+            var te = new TemplateEngine(Write("payment_selection.js", script + "var p = \"{{defaultPayment}}\"; var q = \"{{other}}\";\n</script>"), false);
+            te.Insert("defaultPayment", "paypal");
+            te.ClearPlaceHolders();
+
+            Assert.Equal(script + "var p = \"paypal\"; var q = \"\";\n</script>", te.GetContent());
+        }
+
+        [Theory]
+        [InlineData("a <!-- S -->x<!-- E --> b <!-- S -->y<!-- E --> c", "a  b  c")]
+        [InlineData("a <!-- S -->x b", "a <!-- S -->x b")]
+        [InlineData("a x<!-- E --> b", "a x<!-- E --> b")]
+        [InlineData("<!-- E --> a <!-- S -->x", "<!-- E --> a <!-- S -->x")]
+        public void RemoveFromStringRemovesMarkedSectionsOnly(string text, string expected)
+        {
+            Assert.Equal(expected, ExportHelper.RemoveFromString(text, "<!-- S -->", "<!-- E -->"));
+        }
+
+        [Theory]
+        [InlineData("conf_payment_paypal_label", "Pay \"Pal\" & <Co>", false, true, "<input type=\"hidden\" name=\"conf_payment_paypal_label\" value=\"Pay &quot;Pal&quot; &amp; &lt;Co&gt;\">\r\n")]
+        [InlineData("conf_payment_sepa_iban", "DE02", true, false, "<input type=\"hidden\" name=\"conf_payment_sepa_iban\" value=\"022a425f\">")]
+        public void GenerateHiddenFieldEscapesOrEncodes(string name, string value, bool encode, bool newLine, string expected)
+        {
+            Assert.Equal(expected.Replace("\r\n", Environment.NewLine), ExportHelper.GenerateHiddenField(name, value, encode, newLine));
+        }
+
+        private DataModel FillModel()
+        {
+            DataModel m = project.Model;
+            m.Encoding = "iso-8859-1";
+            m.EdtFormTitel = "Kontakt";
+            m.CboFormMailer = "http://localhost/formmail.php?a=1&b=2";
+            m.MemoTextEnde = "Danke";
+            m.FormFields.Add(new SingleLineData { Name = "mail", Beschriftung = "E-Mail", Pflicht = true, Pflichttyp = 1 });
+            m.FormFields.Add(new DropDownData { Name = "land", Beschriftung = "Land", Felder = "DE\r\nAT\r\nCH", Vorgabewert = "AT" });
+            m.FormFields.Add(new CheckboxData { Name = "agb", Beschriftung = "AGB gelesen", Vorgabewert = "ja" });
+            return m;
+        }
+
+        [Theory]
+        [InlineData(0, false, "<td class=\"label\"><label for=\"mail\">E-Mail</label></td>")]
+        [InlineData(1, false, "<label class=\"col-sm-3 col-form-label\" for=\"mail\">E-Mail</label>")]
+        [InlineData(2, false, "class=\"w3-input w3-border w3-light-grey\" required")]
+        [InlineData(0, true, "<td class=\"label\">")]
+        [InlineData(1, true, "class=\"form-control\"")]
+        [InlineData(2, true, "<div class=\"w3-section\"><label for=\"land\">Land</label><select")]
+        public void LayoutExportFillsTheTemplate(int formType, bool ownTemplate, string layoutHtml)
+        {
+            DataModel m = FillModel();
+            string file = Write("template.htm", Page);
+            AFormExport export = formType == 0 ? new StandardExport() : formType == 1 ? (AFormExport)new BootstrapExport() : new W3CSSExport();
+            if (ownTemplate)
+            {
+                m.HtmlTemplate = m.HtmlTemplateBootstrap = m.W3cssData.HtmlTemplateW3Css = Page.Replace("<html>", "<html lang=\"de\">");
+                file = "missing.htm";
+            }
+            export.ExportStrategies.Add(new MarkStrategy());
+
+            string html = export.GenerateCode(file);
+
+            Assert.Equal(ownTemplate, html.StartsWith("<html lang=\"de\">"));
+            Assert.Contains(layoutHtml, html);
+            Assert.Contains("<input type=\"email\" name=\"mail\" id=\"mail\"", html);
+            Assert.Contains("<option>DE</option><option selected>AT</option>", html);
+            Assert.Contains("<input type=\"checkbox\" name=\"agb\" id=\"agb\" value=\"ja\"", html);
+            Assert.Contains("<meta charset=\"iso-8859-1\"><title>Kontakt</title><style>" + export.GenerateCSS() + "</style>", html);
+            Assert.Contains("action=\"http://localhost/formmail.php?a=1&amp;b=2\"", html);
+            Assert.Contains("<!-- ANZAHL -->strategy ranDanke</form>", html);
+            Assert.Contains("<form name=\"DAFORM\"", html);
+            Assert.DoesNotContain("<!--FormFieldStype-->", html);
+        }
+
+        [Fact]
+        public void ClassicRowsSpanTheWidestMultiColumnField()
+        {
+            DataModel m = project.Model;
+            var columns = new MultiColumnField();
+            columns.SubFields.Add(new SingleLineData { Name = "plz", Beschriftung = "PLZ" });
+            columns.SubFields.Add(new SingleLineData { Name = "ort", Beschriftung = "Ort" });
+            m.FormFields.Add(new MultiLineData { Name = "text", Beschriftung = "Text" });
+            m.FormFields.Add(columns);
+            m.FormFields.Add(new IntermediateTextData { Name = "hinweis", Beschriftung = "Hinweis", Transmit = true });
+
+            string html = new StandardExport().GenerateCode(Write("template.htm", "<table><!-- FORMFIELDS --></table>")).Replace(Environment.NewLine, "").Replace("\t", "");
+
+            Assert.Equal(4, ExportHelper.GetMaxSpan(m.FormFields));
+            Assert.Contains("<td colspan=\"3\"><textarea name=\"text\"", html);
+            Assert.Contains("<td class=\"label\"><label for=\"plz\">PLZ</label></td><td><input type=\"text\" name=\"plz\" id=\"plz\"></td>"
+                + "<td class=\"label\"><label for=\"ort\">Ort</label></td><td><input type=\"text\" name=\"ort\" id=\"ort\"></td></tr>", html);
+            Assert.Contains("<tr><td colspan=\"4\">Hinweis<input type=\"hidden\" name=\"hinweis\" value=\"Hinweis\"></td></tr>", html);
+        }
+
+        [Fact]
+        public void DefaultExporterExportsTheProjectLayoutWithItsFormName()
+        {
+            IExporter old = Exporter.Instance;
+            try
+            {
+                Exporter.Instance = null;
+                DataModel m = FillModel();
+                m.ComboFormType = 1;
+                m.FormName = "kontakt";
+                m.HtmlTemplateBootstrap = Page;
+
+                string html = Exporter.Instance.GenerateHtml(true);
+
+                Assert.Contains("<form name=\"kontakt\"", html);
+                Assert.Contains("class=\"form-control\"", html);
+            }
+            finally
+            {
+                Exporter.Instance = old;
+            }
+        }
+
+        [Theory]
+        [InlineData(false, 1, true, false, "<iframe src=\"kontakt.html\" name=\"myframe\" width=\"640\" height=\"480\" frameborder=\"1\" scrolling=\"yes\" style=\"border: 1px solid;\"></iframe>")]
+        [InlineData(true, 2, false, true, "<div style=\"width: 100%; max-width: 640px; overflow: hidden;\">\r\n<iframe src=\"kontakt.html\" name=\"myframe\" height=\"480\" frameborder=\"0\" scrolling=\"auto\" "
+            + "allowtransparency=\"true\" style=\"width: 100%; background-color: transparent; border: none;\"></iframe>\r\n</div>")]
+        public void StandardIFrameFollowsTheStep(bool responsive, int scrollbars, bool frameborder, bool transparent, string expected)
+        {
+            var step = new StandardIFrameStep { FileName = "kontakt.html", Name = "myframe", Width = "640", Height = "480",
+                Responsive = responsive, Scrollbars = scrollbars, Frameborder = frameborder, Transparent = transparent };
+
+            Assert.Equal(expected.Replace("\r\n", Environment.NewLine), new InlineFrameGenerator().GenerateStandard(step));
+        }
+
+        [Fact]
+        public void EmbeddedIFrameCarriesTheCompressedForm()
+        {
+            var step = new EmbeddedIFrameStep { Name = "f", Height = "300", Responsive = false, Width = "100%", Scrollbars = 0, CompressHtml = true, Transparent = false };
+
+            string html = new InlineFrameGenerator().GenerateEmbeddedIFrame(step, "<form name=\"a\">\n   <input>\n\n</form>");
+
+            Assert.Equal("<iframe srcdoc=\"&lt;form name=&quot;a&quot;&gt;\n&lt;input&gt;\n&lt;/form&gt;\" name=\"f\" width=\"100%\" height=\"300\" frameborder=\"0\" scrolling=\"no\" style=\"border: none;\"></iframe>", html);
+        }
+    }
+}
