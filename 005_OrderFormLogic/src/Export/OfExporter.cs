@@ -21,14 +21,13 @@ using FormMakerLogic.Export.Template;
 using FormMakerLogic.Export.Standard;
 using FormMakerLogic.Export.FieldGenerators;
 using FormMakerLogic.Model;
-using FormMakerLogic.Export.TutorialImages;
 using OrderFormLogic.Export.Standard;
-using FormMakerLogic.Export.Tutorial;
 using DALogic.Web;
 using DALogic.PDF;
 using OrderFormLogic.Export.Bootstrap;
 using OrderFormLogic.Export.CommonExport;
 using DALogic.Network;
+using DALogic;
 using OrderFormLogic.Export.W3CSS;
 using OrderFormLogic.Export.ExportStrategies;
 using FormMakerLogic.Export.W3CSS;
@@ -199,7 +198,7 @@ namespace OrderFormLogic.Export
 
             //Update links: Do not use internet if not required. if we are not in testmode and we have no
             //internet connection we should take the scripts locally.
-            if (Pinger.PingHost("connectivity-check.example") || isHtmlExport)
+            if (isHtmlExport || Pinger.PingHost("connectivity-check.example"))
             {
                 // Online links come from the project model and are used when the ping succeeds or
                 // when this is an HTML export.

@@ -7,7 +7,7 @@
 using FormMakerLogic.Export;
 using System.IO.Compression;
 
-namespace OrderFormLogic.Export
+namespace OrderFormLogic.Export.Template
 {
     public class TemplateLoader
     {

@@ -5,7 +5,7 @@
 using System;
 using System.Text.RegularExpressions;
 
-namespace OrderFormLogic.Export
+namespace OrderFormLogic.Export.Template
 {
     public class TemplateUtil
     {

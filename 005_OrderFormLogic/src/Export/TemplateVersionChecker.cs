@@ -7,7 +7,7 @@ using System.Linq;
 using System.IO.Compression;
 using FormMakerLogic.Export;
 
-namespace OrderFormLogic.Export
+namespace OrderFormLogic.Export.Template
 {
     public class TemplateVersionChecker
     {

@@ -1,4 +1,3 @@
-using FormMakerLogic.Model.UploadField;
 using OrderFormLogic.Model;
 using OrderFormLogic.Model.Options;
 using OrderFormLogic.Properties;

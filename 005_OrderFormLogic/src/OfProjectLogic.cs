@@ -1,0 +1,88 @@
+/*
+ * The open order-form project (singleton): it is also FormMakerLogic's ProjectLogic.Instance and
+ * puts OfExporter.Instance into FormMakerLogic's Exporter.Instance, so the form maker's export
+ * pages produce the order form. It creates, loads and saves .dab projects and gives the model the
+ * licensing data of the order-form product.
+ */
+using System.IO;
+using DALogic;
+using FormMakerLogic;
+using FormMakerLogic.Export;
+using OrderFormLogic.Export;
+using OrderFormLogic.Model;
+using ZenneLia.LicenceLogic;
+
+namespace OrderFormLogic
+{
+    public class OfProjectLogic : ProjectLogic
+    {
+        private static OfProjectLogic _instance;
+
+        /// <summary>
+        /// Created on first use with a new project; assigned before the model is filled, because
+        /// the payment setters mark Instance dirty.
+        /// </summary>
+        public static new OfProjectLogic Instance
+        {
+            get
+            {
+                if (_instance == null)
+                {
+                    _instance = new OfProjectLogic();
+                    ProjectLogic.Instance = _instance;
+                    Exporter.Instance = OfExporter.Instance;
+                    _instance.New();
+                }
+                return _instance;
+            }
+        }
+
+        public OFDataModel OFModel => (OFDataModel)Model;
+
+        private OfProjectLogic() : base(new OFDataModel())
+        {
+        }
+
+        /// <summary>
+        /// A new project with default values.
+        /// </summary>
+        public void New()
+        {
+            Model = CreateModel();
+            Dirty = false;
+        }
+
+        public void Load(string fileName)
+        {
+            OFDataModel m = CreateModel();
+            new OfLoadSaveLogic().Load(fileName, m);
+            Model = m;
+            Dirty = false;
+        }
+
+        public void Save(string fileName)
+        {
+            new OfLoadSaveLogic().Save(fileName, Model);
+            Dirty = false;
+        }
+
+        private OFDataModel CreateModel()
+        {
+            OFDataModel m = new OFDataModel();
+            m.PaymentData.Init();
+            m.LinkJQuery = OfAppSettings.LinkJQuery;
+            m.LinkJQueryUI = OfAppSettings.LinkJQueryUI;
+            m.LinkW3CSS = OfAppSettings.LinkW3CSS;
+            m.LinkBootstrap = OfAppSettings.LinkBootstrap;
+            // licence of the order-form product; its activation file lies in the product's data folder
+            m.LicensingAppData = new AppData(AppType.SolraFen)
+            {
+                AppName = OfConsts.APPNAME,
+                AppVersion = OfConsts.VERSION,
+                AppBuild = OfConsts.BUILD,
+                PathOfActivationKey = GlobalFunctions.GetAppDataPath(OfConsts.APPNAME) + Path.DirectorySeparatorChar
+            };
+            return m;
+        }
+    }
+}
