@@ -340,6 +340,12 @@ namespace CommonFormMakerControlsWPF.Properties {
             }
         }
         
+        public static string CalendarFieldDialog_BorderWidth_Tooltip {
+            get {
+                return ResourceManager.GetString("CalendarFieldDialog_BorderWidth_Tooltip", resourceCulture);
+            }
+        }
+        
         public static string CalendarFieldDialog_CalendarBackground {
             get {
                 return ResourceManager.GetString("CalendarFieldDialog_CalendarBackground", resourceCulture);
@@ -355,6 +361,12 @@ namespace CommonFormMakerControlsWPF.Properties {
         public static string CalendarFieldDialog_DateFormat {
             get {
                 return ResourceManager.GetString("CalendarFieldDialog_DateFormat", resourceCulture);
+            }
+        }
+        
+        public static string CalendarFieldDialog_DateFormat_Tooltip {
+            get {
+                return ResourceManager.GetString("CalendarFieldDialog_DateFormat_Tooltip", resourceCulture);
             }
         }
         
@@ -382,6 +394,12 @@ namespace CommonFormMakerControlsWPF.Properties {
             }
         }
         
+        public static string CalendarFieldDialog_Days_StartTooltip {
+            get {
+                return ResourceManager.GetString("CalendarFieldDialog_Days_StartTooltip", resourceCulture);
+            }
+        }
+        
         public static string CalendarFieldDialog_DeleteDefaultValue {
             get {
                 return ResourceManager.GetString("CalendarFieldDialog_DeleteDefaultValue", resourceCulture);
@@ -406,9 +424,21 @@ namespace CommonFormMakerControlsWPF.Properties {
             }
         }
         
+        public static string CalendarFieldDialog_EndYear_Tooltip {
+            get {
+                return ResourceManager.GetString("CalendarFieldDialog_EndYear_Tooltip", resourceCulture);
+            }
+        }
+        
         public static string CalendarFieldDialog_Font {
             get {
                 return ResourceManager.GetString("CalendarFieldDialog_Font", resourceCulture);
+            }
+        }
+        
+        public static string CalendarFieldDialog_FromYesterday {
+            get {
+                return ResourceManager.GetString("CalendarFieldDialog_FromYesterday", resourceCulture);
             }
         }
         
@@ -424,9 +454,21 @@ namespace CommonFormMakerControlsWPF.Properties {
             }
         }
         
+        public static string CalendarFieldDialog_Language_Tooltip {
+            get {
+                return ResourceManager.GetString("CalendarFieldDialog_Language_Tooltip", resourceCulture);
+            }
+        }
+        
         public static string CalendarFieldDialog_LanguageHint {
             get {
                 return ResourceManager.GetString("CalendarFieldDialog_LanguageHint", resourceCulture);
+            }
+        }
+        
+        public static string CalendarFieldDialog_OnlyDatesFromToday {
+            get {
+                return ResourceManager.GetString("CalendarFieldDialog_OnlyDatesFromToday", resourceCulture);
             }
         }
         
@@ -436,9 +478,27 @@ namespace CommonFormMakerControlsWPF.Properties {
             }
         }
         
+        public static string CalendarFieldDialog_Size {
+            get {
+                return ResourceManager.GetString("CalendarFieldDialog_Size", resourceCulture);
+            }
+        }
+        
+        public static string CalendarFieldDialog_Size_Tooltip {
+            get {
+                return ResourceManager.GetString("CalendarFieldDialog_Size_Tooltip", resourceCulture);
+            }
+        }
+        
         public static string CalendarFieldDialog_StartYear {
             get {
                 return ResourceManager.GetString("CalendarFieldDialog_StartYear", resourceCulture);
+            }
+        }
+        
+        public static string CalendarFieldDialog_StartYear_Tooltip {
+            get {
+                return ResourceManager.GetString("CalendarFieldDialog_StartYear_Tooltip", resourceCulture);
             }
         }
         
@@ -493,6 +553,24 @@ namespace CommonFormMakerControlsWPF.Properties {
         public static string CheckBoxDialog_AddLink {
             get {
                 return ResourceManager.GetString("CheckBoxDialog_AddLink", resourceCulture);
+            }
+        }
+        
+        public static string CheckBoxDialog_AddLink_ToolTip {
+            get {
+                return ResourceManager.GetString("CheckBoxDialog_AddLink_ToolTip", resourceCulture);
+            }
+        }
+        
+        public static string CheckBoxDialog_OpenBlank {
+            get {
+                return ResourceManager.GetString("CheckBoxDialog_OpenBlank", resourceCulture);
+            }
+        }
+        
+        public static string CheckBoxDialog_OpenBlank_ToolTip {
+            get {
+                return ResourceManager.GetString("CheckBoxDialog_OpenBlank_ToolTip", resourceCulture);
             }
         }
         
@@ -730,6 +808,18 @@ namespace CommonFormMakerControlsWPF.Properties {
             }
         }
         
+        public static string Css_color_background_tooltip {
+            get {
+                return ResourceManager.GetString("Css_color_background_tooltip", resourceCulture);
+            }
+        }
+        
+        public static string Css_font_texttooltip {
+            get {
+                return ResourceManager.GetString("Css_font_texttooltip", resourceCulture);
+            }
+        }
+        
         public static string Default_value {
             get {
                 return ResourceManager.GetString("Default_value", resourceCulture);
@@ -763,6 +853,36 @@ namespace CommonFormMakerControlsWPF.Properties {
         public static string DesignPanel_W3CssForm {
             get {
                 return ResourceManager.GetString("DesignPanel_W3CssForm", resourceCulture);
+            }
+        }
+        
+        public static string Dialog_Cancel {
+            get {
+                return ResourceManager.GetString("Dialog_Cancel", resourceCulture);
+            }
+        }
+        
+        public static string Dialog_DefaultLabel {
+            get {
+                return ResourceManager.GetString("Dialog_DefaultLabel", resourceCulture);
+            }
+        }
+        
+        public static string Dialog_DefaultLabelTooltip {
+            get {
+                return ResourceManager.GetString("Dialog_DefaultLabelTooltip", resourceCulture);
+            }
+        }
+        
+        public static string Dialog_GeneralFieldConfig {
+            get {
+                return ResourceManager.GetString("Dialog_GeneralFieldConfig", resourceCulture);
+            }
+        }
+        
+        public static string Dialog_Save {
+            get {
+                return ResourceManager.GetString("Dialog_Save", resourceCulture);
             }
         }
         
@@ -1174,6 +1294,12 @@ namespace CommonFormMakerControlsWPF.Properties {
             }
         }
         
+        public static global::System.Uri FormmailerTestLabelAffiliateUriString {
+            get {
+                return new global::System.Uri(ResourceManager.GetString("FormmailerTestLabelAffiliateUriString", resourceCulture));
+            }
+        }
+        
         public static string FormmailerWindow_Delete {
             get {
                 return ResourceManager.GetString("FormmailerWindow_Delete", resourceCulture);
@@ -1531,6 +1657,168 @@ namespace CommonFormMakerControlsWPF.Properties {
         public static string Settings {
             get {
                 return ResourceManager.GetString("Settings", resourceCulture);
+            }
+        }
+        
+        public static string Settings_AntiSpamHeadline {
+            get {
+                return ResourceManager.GetString("Settings_AntiSpamHeadline", resourceCulture);
+            }
+        }
+        
+        public static string Settings_CaptchaLabel {
+            get {
+                return ResourceManager.GetString("Settings_CaptchaLabel", resourceCulture);
+            }
+        }
+        
+        public static string Settings_Center {
+            get {
+                return ResourceManager.GetString("Settings_Center", resourceCulture);
+            }
+        }
+        
+        public static string Settings_DataMailAdvancedSettingsButton {
+            get {
+                return ResourceManager.GetString("Settings_DataMailAdvancedSettingsButton", resourceCulture);
+            }
+        }
+        
+        public static string Settings_DataMailAdvancedSettingsButtonTooltip {
+            get {
+                return ResourceManager.GetString("Settings_DataMailAdvancedSettingsButtonTooltip", resourceCulture);
+            }
+        }
+        
+        public static string Settings_Email {
+            get {
+                return ResourceManager.GetString("Settings_Email", resourceCulture);
+            }
+        }
+        
+        public static string Settings_EmailHeadline {
+            get {
+                return ResourceManager.GetString("Settings_EmailHeadline", resourceCulture);
+            }
+        }
+        
+        public static string Settings_ErrorMessage {
+            get {
+                return ResourceManager.GetString("Settings_ErrorMessage", resourceCulture);
+            }
+        }
+        
+        public static string Settings_ErrorMessageTip {
+            get {
+                return ResourceManager.GetString("Settings_ErrorMessageTip", resourceCulture);
+            }
+        }
+        
+        public static string Settings_FormHeadline {
+            get {
+                return ResourceManager.GetString("Settings_FormHeadline", resourceCulture);
+            }
+        }
+        
+        public static string Settings_HTML {
+            get {
+                return ResourceManager.GetString("Settings_HTML", resourceCulture);
+            }
+        }
+        
+        public static string Settings_Left {
+            get {
+                return ResourceManager.GetString("Settings_Left", resourceCulture);
+            }
+        }
+        
+        public static string Settings_MailFormat {
+            get {
+                return ResourceManager.GetString("Settings_MailFormat", resourceCulture);
+            }
+        }
+        
+        public static string Settings_MultipleRecipientsHint {
+            get {
+                return ResourceManager.GetString("Settings_MultipleRecipientsHint", resourceCulture);
+            }
+        }
+        
+        public static string Settings_New {
+            get {
+                return ResourceManager.GetString("Settings_New", resourceCulture);
+            }
+        }
+        
+        public static string Settings_NextActions {
+            get {
+                return ResourceManager.GetString("Settings_NextActions", resourceCulture);
+            }
+        }
+        
+        public static string Settings_PlainText {
+            get {
+                return ResourceManager.GetString("Settings_PlainText", resourceCulture);
+            }
+        }
+        
+        public static string Settings_Right {
+            get {
+                return ResourceManager.GetString("Settings_Right", resourceCulture);
+            }
+        }
+        
+        public static string Settings_SelectFormGenerator {
+            get {
+                return ResourceManager.GetString("Settings_SelectFormGenerator", resourceCulture);
+            }
+        }
+        
+        public static string Settings_Self {
+            get {
+                return ResourceManager.GetString("Settings_Self", resourceCulture);
+            }
+        }
+        
+        public static string Settings_Subject {
+            get {
+                return ResourceManager.GetString("Settings_Subject", resourceCulture);
+            }
+        }
+        
+        public static string Settings_TableAlignment {
+            get {
+                return ResourceManager.GetString("Settings_TableAlignment", resourceCulture);
+            }
+        }
+        
+        public static string Settings_Target {
+            get {
+                return ResourceManager.GetString("Settings_Target", resourceCulture);
+            }
+        }
+        
+        public static string Settings_ThankYouPage {
+            get {
+                return ResourceManager.GetString("Settings_ThankYouPage", resourceCulture);
+            }
+        }
+        
+        public static string Settings_ThankYouPageTooltip {
+            get {
+                return ResourceManager.GetString("Settings_ThankYouPageTooltip", resourceCulture);
+            }
+        }
+        
+        public static string Settings_Title {
+            get {
+                return ResourceManager.GetString("Settings_Title", resourceCulture);
+            }
+        }
+        
+        public static string Settings_WebList {
+            get {
+                return ResourceManager.GetString("Settings_WebList", resourceCulture);
             }
         }
         
@@ -1973,6 +2261,12 @@ namespace CommonFormMakerControlsWPF.Properties {
             }
         }
         
+        public static global::System.Uri ThankYouTestLabelAffiliateUriString {
+            get {
+                return new global::System.Uri(ResourceManager.GetString("ThankYouTestLabelAffiliateUriString", resourceCulture));
+            }
+        }
+        
         public static string TimeFieldDialog_AdditionalLabel {
             get {
                 return ResourceManager.GetString("TimeFieldDialog_AdditionalLabel", resourceCulture);
@@ -2054,6 +2348,12 @@ namespace CommonFormMakerControlsWPF.Properties {
         public static string Toolbar_Expand_Collapse {
             get {
                 return ResourceManager.GetString("Toolbar_Expand_Collapse", resourceCulture);
+            }
+        }
+        
+        public static string UpgradeNow {
+            get {
+                return ResourceManager.GetString("UpgradeNow", resourceCulture);
             }
         }
         
