@@ -65,7 +65,7 @@ namespace Tests
             };
             m.W3cssData.TextColor = "w3-red";
             m.ExportWizardData.StandardIFrame.FileName = "kontakt.html";
-            m.FormFields.Add(new SingleLineData { Name = "name", Beschriftung = "Name <b>*</b>", Pflicht = true, Pflichttyp = 1, Vorgabewert = "" });
+            m.FormFields.Add(new SingleLineData { Name = "name", Beschriftung = "Name <b>*</b>", Pflicht = true, Pflichttyp = 1, Vorgabewert = " " });
             var cbl = new CheckboxListData { Name = "wahl", SingleLine = true };
             cbl.Checkboxes.Add(new CheckboxData { Name = "a", Link = true, LinkUrl = "https://x.example/?a=1&b=2" });
             cbl.Checkboxes.Add(new CheckboxData { Name = "b" });
@@ -113,6 +113,7 @@ namespace Tests
                 Assert.Equal(logic.ToXml(original), logic.ToXml(loaded));
                 Assert.Same(fields, loaded.FormFields);
                 Assert.Equal(4, loaded.FormFields.Count);
+                Assert.Equal(" ", ((SingleLineData)loaded.FormFields[0]).Vorgabewert);
                 var multi = Assert.IsType<MultiColumnField>(loaded.FormFields[1]);
                 var cbl = Assert.IsType<CheckboxListData>(multi.SubFields[0]);
                 Assert.Equal("https://x.example/?a=1&b=2", cbl.Checkboxes[0].LinkUrl);

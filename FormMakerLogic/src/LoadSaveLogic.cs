@@ -46,7 +46,15 @@ namespace FormMakerLogic
         public static void AddElement(XmlDocument doc, XmlNode parent, string name, string value)
         {
             XmlElement e = doc.CreateElement(name);
-            e.InnerText = value ?? "";
+            if (!string.IsNullOrEmpty(value))
+            {
+                if (value.Trim().Length == 0)
+                {
+                    // else loading drops a value of blanks only
+                    e.SetAttribute("xml:space", "preserve");
+                }
+                e.InnerText = value;
+            }
             parent.AppendChild(e);
         }
 
