@@ -1294,9 +1294,9 @@ namespace CommonFormMakerControlsWPF.Properties {
             }
         }
         
-        public static global::System.Uri FormmailerTestLabelAffiliateUriString {
+        public static string FormmailerTestLabelAffiliateUriString {
             get {
-                return new global::System.Uri(ResourceManager.GetString("FormmailerTestLabelAffiliateUriString", resourceCulture));
+                return ResourceManager.GetString("FormmailerTestLabelAffiliateUriString", resourceCulture);
             }
         }
         
@@ -2261,9 +2261,9 @@ namespace CommonFormMakerControlsWPF.Properties {
             }
         }
         
-        public static global::System.Uri ThankYouTestLabelAffiliateUriString {
+        public static string ThankYouTestLabelAffiliateUriString {
             get {
-                return new global::System.Uri(ResourceManager.GetString("ThankYouTestLabelAffiliateUriString", resourceCulture));
+                return ResourceManager.GetString("ThankYouTestLabelAffiliateUriString", resourceCulture);
             }
         }
         
