@@ -32,10 +32,6 @@ namespace DALogic.Mvvm
         public RelayCommand(Action<T> execute) : base(execute, true)
         {
         }
-
-        public RelayCommand(Action<T> execute, Func<T, bool> canExecute) : base(execute, canExecute, true)
-        {
-        }
     }
 
     public class Messenger : GalaSoft.MvvmLight.Messaging.Messenger

@@ -13,7 +13,6 @@ namespace FormMakerLogic.Model
         public string BackgroundColor { get; set; } = "FFFFFF";
         public bool Transparent { get; set; } = true;
         // form fields
-        public string FieldSize { get; set; } = "";
         public int VerticalSpacing { get; set; } = 16;
         public string BorderStyle { get; set; } = "solid";
         public string BorderColor { get; set; } = "CED4DA";
@@ -22,9 +21,6 @@ namespace FormMakerLogic.Model
         public string ActiveBorderColor { get; set; } = "80BDFF";
         public bool OuterGlow { get; set; } = true;
         // buttons
-        public string ButtonSend { get; set; } = "Send";
-        public string ButtonReset { get; set; } = "Reset";
-        public string ButtonPrint { get; set; } = "";
         public string ButtonBackgroundColor { get; set; } = "007BFF";
         public string ButtonBackgroundColorMouseOver { get; set; } = "0069D9";
         public string ButtonFontColor { get; set; } = "FFFFFF";

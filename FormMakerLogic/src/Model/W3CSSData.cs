@@ -1,6 +1,6 @@
 /*
  * Design settings of the W3.CSS form: colours as W3.CSS colour settings (w3-red, #rrggbb, ...),
- * fonts, field style, buttons and the user's own W3.CSS template ("" when unused).
+ * fonts, field style and the user's own W3.CSS template ("" when unused).
  */
 namespace FormMakerLogic.Model
 {
@@ -16,13 +16,6 @@ namespace FormMakerLogic.Model
         public string FontText { get; set; } = "";
         // 0 normal, 1 with borders, 2 rounded borders, 3 large rounded borders, 4 no border
         public int FormFieldStyle { get; set; } = 1;
-        // 0 none, 1..6 = 2, 4, 8, 12, 16, 24 px
-        public int Shadow { get; set; }
-        public bool Border { get; set; }
-        public string ButtonSend { get; set; } = "Send";
-        public string ButtonReset { get; set; } = "Reset";
-        public string ButtonPrint { get; set; } = "";
-        public string ButtonColor { get; set; } = "w3-blue";
         public string HtmlTemplateW3Css { get; set; } = "";
     }
 }
