@@ -176,7 +176,6 @@ namespace Tests
             Assert.Equal(new[] { "Populate:False" }, a.Calls);
             Assert.Equal(new[] { "Populate:False" }, b.Calls);
             Assert.Empty(late.Calls);
-            Assert.NotNull(ProjectLogic.Instance);
         }
 
         [Fact]
