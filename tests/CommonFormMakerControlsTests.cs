@@ -128,7 +128,7 @@ namespace Tests
             var vm = Open<SingleLineTextFieldDialogViewModel>(new SingleLineData(), new DialogService());
             vm.Beschriftung = "<b>1. Straße</b> Nr.";
             vm.PerformAutoName();
-            Assert.Equal("_1_Strasze_Nr", vm.Name);
+            Assert.Equal("StraszeNr", vm.Name);
         }
 
         private class CheckboxService : ICheckboxListDialogService

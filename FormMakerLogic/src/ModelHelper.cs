@@ -85,9 +85,9 @@ namespace FormMakerLogic
         }
 
         /// <summary>
-        /// A field name made from a label (HTML and line breaks allowed): German umlauts spelt out,
-        /// every other character that is no letter, digit or '_' dropped (blanks become '_'),
-        /// and no digit at the start.
+        /// A field name made from a label (HTML and line breaks allowed) by the input rules of the
+        /// name box: umlauts and ß spelt out, '^' becomes '_', every other character that is no
+        /// letter, digit or '_' is dropped, and the name starts with a letter or '_'.
         /// </summary>
         public static string CleanNameField(string label)
         {
@@ -109,15 +109,14 @@ namespace FormMakerLogic
                         {
                             sb.Append(c);
                         }
-                        else if (c == ' ' || c == '^' || c == '-')
+                        else if (c == '^')
                         {
                             sb.Append('_');
                         }
                         break;
                 }
             }
-            string name = sb.ToString();
-            return name.Length > 0 && char.IsDigit(name[0]) ? "_" + name : name;
+            return sb.ToString().TrimStart('0', '1', '2', '3', '4', '5', '6', '7', '8', '9');
         }
 
         /// <summary>
