@@ -13,6 +13,7 @@ using FormMakerLogic.Export;
 using FormMakerLogic.Model;
 using FormMakerLogic.Model.Codegeneration;
 using OrderFormLogic;
+using OrderFormLogic.Export.Template;
 using OrderFormLogic.Model;
 using OrderFormLogic.Model.Options;
 using Xunit;
@@ -137,6 +138,18 @@ namespace Tests
             Exporter.Instance.ExportToFile(file);
 
             Assert.Contains("name=\"b_name0\" value=\"T-Shirt\"", File.ReadAllText(file));
+        }
+
+        [Fact]
+        public void BuiltInTemplatesAreCurrentAndOwnTemplateWithoutMarkerIsOld()
+        {
+            for (int formType = 0; formType < 3; formType++)
+            {
+                NewProject(formType, false);
+                Assert.False(TemplateVersionChecker.IsOldTemplate());
+            }
+            NewProject(1, false).HtmlTemplateBootstrap = "<html><!-- BESTELLFELDER --></html>";
+            Assert.True(TemplateVersionChecker.IsOldTemplate());
         }
 
         [Fact]
