@@ -129,15 +129,21 @@ namespace Tests
             Assert.Contains("alert(\"Bitte &quot;etwas&quot; wählen\")", html);
         }
 
-        [Fact]
-        public void ExportToFileWritesThePage()
+        [Theory]
+        [InlineData("utf-8", "Größe 5 €")]
+        [InlineData("iso-8859-1", "Größe 5 &euro;")]
+        public void ExportToFileWritesThePageInTheProjectEncoding(string encoding, string expected)
         {
-            NewProject(2, true);
+            OFDataModel m = NewProject(2, true);
+            m.Encoding = encoding;
+            m.MiddleText = "Größe 5 €";
             string file = Path.Combine(_dir, "page.html");
 
             Exporter.Instance.ExportToFile(file);
 
-            Assert.Contains("name=\"b_name0\" value=\"T-Shirt\"", File.ReadAllText(file));
+            string text = File.ReadAllText(file, System.Text.Encoding.GetEncoding(encoding));
+            Assert.Contains(expected, text);
+            Assert.Contains("name=\"b_name0\" value=\"T-Shirt\"", text);
         }
 
         [Fact]
