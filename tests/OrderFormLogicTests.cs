@@ -100,6 +100,9 @@ namespace Tests
             Assert.DoesNotContain("value=\"directdebit\"", html);
             Assert.Contains("radios[i].value == \"banktransfer\"", html);
             Assert.Contains("name=\"conf_payment\" value=\"true\"", html);
+            // unlicensed: the order form's licence, looked for in the product's data folder
+            Assert.Equal(ZenneLia.LicenceLogic.AppType.SolraFen, m.LicensingAppData.AppType);
+            Assert.Equal(Path.Combine(_dir, OfConsts.APPNAME) + Path.DirectorySeparatorChar, m.LicensingAppData.PathOfActivationKey);
             Assert.False(m.IsLicensed);
             Assert.Contains(OrderFormLogic.Properties.Resources.CreatedWidthTestVersion, html);
             Assert.Contains("https://cdn.test/jquery.js", html);
