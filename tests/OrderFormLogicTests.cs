@@ -13,6 +13,7 @@ using FormMakerLogic.Export;
 using FormMakerLogic.Model;
 using FormMakerLogic.Model.Codegeneration;
 using OrderFormLogic;
+using OrderFormLogic.Export;
 using OrderFormLogic.Export.Template;
 using OrderFormLogic.Model;
 using OrderFormLogic.Model.Options;
@@ -26,6 +27,8 @@ namespace Tests
         private readonly string _oldConfig = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
         private readonly string _oldData = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
         private readonly CultureInfo _oldCulture = Thread.CurrentThread.CurrentCulture;
+        private readonly ProjectLogic _oldProject = ProjectLogic.Instance;
+        private readonly IExporter _oldExporter = Exporter.Instance;
 
         public OrderFormLogicTests()
         {
@@ -40,7 +43,18 @@ namespace Tests
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", _oldConfig);
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", _oldData);
             Thread.CurrentThread.CurrentCulture = _oldCulture;
+            Current.Use(_oldProject);
+            Exporter.Instance = _oldExporter;
             Directory.Delete(_dir, true);
+        }
+
+        // other test classes may have put their own project and exporter in place
+        private sealed class Current : ProjectLogic
+        {
+            public static void Use(ProjectLogic project)
+            {
+                Instance = project;
+            }
         }
 
         /// <summary>
@@ -50,6 +64,8 @@ namespace Tests
         private static OFDataModel NewProject(int formType, bool payment)
         {
             OfProjectLogic.Instance.New();
+            Current.Use(OfProjectLogic.Instance);
+            Exporter.Instance = OfExporter.Instance;
             OFDataModel m = OfProjectLogic.Instance.OFModel;
             m.ComboFormType = formType;
             m.FormName = "bestellung";
