@@ -28,6 +28,7 @@ namespace OrderFormExample
             OfProjectLogic project = OfProjectLogic.Instance;
             project.New();
             FillProject(project.OFModel);
+            FormMakerDialogs.AddCustomerFieldsAndPrintIframes(args[0]);
 
             for (int formType = 0; formType < 3; formType++)
             {
@@ -44,13 +45,11 @@ namespace OrderFormExample
         }
 
         /// <summary>
-        /// Two customer fields, three articles, bank transfer and PayPal.
+        /// Three articles, bank transfer and PayPal (the customer fields come through FormMakerDialogs).
         /// </summary>
         public static void FillProject(OFDataModel m)
         {
             m.FormName = "bestellung";
-            m.FormFields.Add(new SingleLineData { Name = "name", Beschriftung = "Name", Pflicht = true });
-            m.FormFields.Add(new SingleLineData { Name = "email", Beschriftung = "E-Mail", Pflicht = true });
 
             ItemField shirt = new ItemField { Name = "T-Shirt", Beschreibung = "Baumwolle", Preis = 19.90m, Mwst = 19, ArtikelNummer = "TS-1", ArtikelTyp = ItemField.ItemType.COUNT };
             SelectPriceOption print = new SelectPriceOption { NameLabel = "Druck" };
