@@ -36,20 +36,6 @@ namespace Tests
             Directory.Delete(_dataPath, true);
         }
 
-        private sealed class TestProject : ProjectLogic, IDisposable
-        {
-            private readonly ProjectLogic old = Instance;
-
-            public TestProject()
-            {
-                Instance = this;
-            }
-
-            public void Dispose()
-            {
-                Instance = old;
-            }
-        }
 
         private class DialogService : IFormFieldDialogService
         {

@@ -45,13 +45,6 @@ namespace Tests
             Directory.Delete(_dir, true);
         }
 
-        private sealed class TestProject : ProjectLogic
-        {
-            public static void Use(ProjectLogic project)
-            {
-                Instance = project;
-            }
-        }
 
         private class DialogService : IFormFieldDialogService
         {

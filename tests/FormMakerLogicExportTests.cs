@@ -35,20 +35,6 @@ namespace Tests
             }
         }
 
-        private sealed class TestProject : ProjectLogic, IDisposable
-        {
-            private readonly ProjectLogic old = Instance;
-
-            public TestProject()
-            {
-                Instance = this;
-            }
-
-            public void Dispose()
-            {
-                Instance = old;
-            }
-        }
 
         private sealed class MarkStrategy : IExportStrategy
         {

@@ -43,19 +43,11 @@ namespace Tests
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", _oldConfig);
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", _oldData);
             Thread.CurrentThread.CurrentCulture = _oldCulture;
-            Current.Use(_oldProject);
+            TestProject.Use(_oldProject);
             Exporter.Instance = _oldExporter;
             Directory.Delete(_dir, true);
         }
 
-        // other test classes may have put their own project and exporter in place
-        private sealed class Current : ProjectLogic
-        {
-            public static void Use(ProjectLogic project)
-            {
-                Instance = project;
-            }
-        }
 
         /// <summary>
         /// A new project as the example builds it: two customer fields, a quantity article with a
@@ -64,7 +56,7 @@ namespace Tests
         private static OFDataModel NewProject(int formType, bool payment)
         {
             OfProjectLogic.Instance.New();
-            Current.Use(OfProjectLogic.Instance);
+            TestProject.Use(OfProjectLogic.Instance);
             Exporter.Instance = OfExporter.Instance;
             OFDataModel m = OfProjectLogic.Instance.OFModel;
             m.ComboFormType = formType;

@@ -1,3 +1,4 @@
+using System;
 using DALogic.Mvvm;
 using FormMakerLogic;
 using FormMakerLogic.Model;
@@ -20,6 +21,18 @@ namespace CommonFormMakerControlsWPF.ViewModels.MainFormPanels
 
         public virtual void Update(ProjectLogic.NotificationType type, object obj)
         {
+        }
+
+        /// <summary>
+        /// Writes a changed setting into the project and marks the project dirty.
+        /// </summary>
+        protected void WriteToModel(string oldValue, string value, Action<string> write)
+        {
+            if (oldValue != value)
+            {
+                write(value);
+                ProjectLogic.Instance.Dirty = true;
+            }
         }
 
     }

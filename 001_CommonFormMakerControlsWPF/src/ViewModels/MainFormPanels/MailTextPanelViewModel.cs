@@ -1,6 +1,3 @@
-using System;
-using FormMakerLogic;
-
 namespace CommonFormMakerControlsWPF.ViewModels.MainFormPanels
 {
     public class MailTextPanelViewModel : ABaseMainFormViewModel
@@ -15,18 +12,6 @@ namespace CommonFormMakerControlsWPF.ViewModels.MainFormPanels
         {
             get => Model.MemoMailFooter;
             set => WriteToModel(Model.MemoMailFooter, value, v => Model.MemoMailFooter = v);
-        }
-
-        /// <summary>
-        /// Writes a changed setting into the project and marks the project dirty.
-        /// </summary>
-        private void WriteToModel(string oldValue, string value, Action<string> write)
-        {
-            if (oldValue != value)
-            {
-                write(value);
-                ProjectLogic.Instance.Dirty = true;
-            }
         }
     }
 }

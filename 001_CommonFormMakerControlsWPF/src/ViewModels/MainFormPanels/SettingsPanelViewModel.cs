@@ -1,8 +1,6 @@
-using System;
 using System.Diagnostics;
 using System.Windows.Input;
 using DALogic.Mvvm;
-using FormMakerLogic;
 
 namespace CommonFormMakerControlsWPF.ViewModels.MainFormPanels
 {
@@ -111,18 +109,6 @@ namespace CommonFormMakerControlsWPF.ViewModels.MainFormPanels
         {
             get => Model.EdtErrorMessage;
             set => WriteToModel(Model.EdtErrorMessage, value, v => Model.EdtErrorMessage = v);
-        }
-
-        /// <summary>
-        /// Writes a changed setting into the project and marks the project dirty.
-        /// </summary>
-        private void WriteToModel(string oldValue, string value, Action<string> write)
-        {
-            if (oldValue != value)
-            {
-                write(value);
-                ProjectLogic.Instance.Dirty = true;
-            }
         }
     }
 }

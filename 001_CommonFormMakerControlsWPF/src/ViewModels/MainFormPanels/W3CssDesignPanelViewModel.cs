@@ -1,5 +1,3 @@
-using System;
-using FormMakerLogic;
 using FormMakerLogic.Model;
 
 namespace CommonFormMakerControlsWPF.ViewModels.MainFormPanels
@@ -30,18 +28,6 @@ namespace CommonFormMakerControlsWPF.ViewModels.MainFormPanels
         {
             get => Model.W3cssData.BodyBackgroundColor;
             set => WriteToModel(Model.W3cssData.BodyBackgroundColor, value, v => Model.W3cssData.BodyBackgroundColor = v);
-        }
-
-        /// <summary>
-        /// Writes a changed setting into the project and marks the project dirty.
-        /// </summary>
-        private void WriteToModel(string oldValue, string value, Action<string> write)
-        {
-            if (oldValue != value)
-            {
-                write(value);
-                ProjectLogic.Instance.Dirty = true;
-            }
         }
     }
 }
