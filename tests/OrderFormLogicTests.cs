@@ -189,7 +189,9 @@ namespace Tests
 
             OFDataModel l = OfProjectLogic.Instance.OFModel;
             Assert.False(OfProjectLogic.Instance.Dirty);
-            Assert.NotSame(m, l);
+            // the same model and field list, which the panels hold on to
+            Assert.Same(m, l);
+            Assert.Equal(2, l.FormFields.Count);
             Assert.Equal(3, l.ItemFields.Count);
             ItemField shirt = Assert.IsType<ItemField>(l.ItemFields[0]);
             Assert.Equal(ItemField.ItemType.STANDARD, shirt.ArtikelTyp);

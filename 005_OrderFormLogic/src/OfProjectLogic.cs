@@ -1,10 +1,12 @@
 /*
  * The open order-form project (singleton): it is also FormMakerLogic's ProjectLogic.Instance and
  * puts OfExporter.Instance into FormMakerLogic's Exporter.Instance, so the form maker's export
- * pages produce the order form. It creates, loads and saves .dab projects and gives the model the
- * licensing data of the order-form product.
+ * pages produce the order form. It creates, loads and saves .dab projects in the one model it keeps
+ * and gives the model the licensing data of the order-form product.
  */
+using System.Collections;
 using System.IO;
+using System.Reflection;
 using DALogic;
 using FormMakerLogic;
 using FormMakerLogic.Export;
@@ -48,7 +50,7 @@ namespace OrderFormLogic
         /// </summary>
         public void New()
         {
-            Model = CreateModel();
+            CopyValues(CreateModel(), Model);
             Dirty = false;
         }
 
@@ -56,7 +58,7 @@ namespace OrderFormLogic
         {
             OFDataModel m = CreateModel();
             new OfLoadSaveLogic().Load(fileName, m);
-            Model = m;
+            CopyValues(m, Model);
             Dirty = false;
         }
 
@@ -83,6 +85,34 @@ namespace OrderFormLogic
                 PathOfActivationKey = GlobalFunctions.GetAppDataPath(OfConsts.APPNAME) + Path.DirectorySeparatorChar
             };
             return m;
+        }
+
+        /// <summary>
+        /// Takes the values of source into target and keeps target's lists and data objects, since the
+        /// panels hold on to the model, its form fields and its design data.
+        /// </summary>
+        private static void CopyValues(object source, object target)
+        {
+            foreach (PropertyInfo p in target.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance))
+            {
+                object value = p.GetValue(source, null);
+                if (p.GetValue(target, null) is IList list)
+                {
+                    list.Clear();
+                    foreach (object item in (IList)value)
+                    {
+                        list.Add(item);
+                    }
+                }
+                else if (p.CanWrite)
+                {
+                    p.SetValue(target, value, null);
+                }
+                else if (value != null && !p.PropertyType.IsValueType && p.PropertyType != typeof(string))
+                {
+                    CopyValues(value, p.GetValue(target, null));
+                }
+            }
         }
     }
 }
