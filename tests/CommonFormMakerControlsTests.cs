@@ -312,20 +312,10 @@ namespace Tests
         }
         #endregion
 
-        private class Listener : IModelListener
-        {
-            public List<ProjectLogic.NotificationType> Types = new List<ProjectLogic.NotificationType>();
-
-            public void Update(ProjectLogic.NotificationType type, object obj)
-            {
-                Types.Add(type);
-            }
-        }
-
         [Fact]
         public void FieldTemplates_AddGetDelete()
         {
-            var listener = new Listener();
+            var listener = new TestListener();
             _project.Listeners.Add(listener);
             var text = new IntermediateTextData { Beschriftung = "<p>" + new string('x', 60) + "</p>" };
             var field = new SingleLineData { Name = "plz", Vorgabewert = "12345" };

@@ -218,20 +218,10 @@ namespace Tests
             Assert.Equal("https://cdn.test/w3.css", l.LinkW3CSS);
         }
 
-        private class Listener : IModelListener
-        {
-            public List<ProjectLogic.NotificationType> Seen = new List<ProjectLogic.NotificationType>();
-
-            public void Update(ProjectLogic.NotificationType type, object obj)
-            {
-                Seen.Add(type);
-            }
-        }
-
         [Fact]
         public void ArticleTemplatesInitAddGetDelete()
         {
-            Listener listener = new Listener();
+            TestListener listener = new TestListener();
             OfProjectLogic.Instance.Listeners.Add(listener);
             try
             {
@@ -251,7 +241,7 @@ namespace Tests
 
                 ItemTemplateLogic.Init(true);
                 Assert.Equal(count, ItemTemplateLogic.Load().Count);
-                Assert.Equal(new List<ProjectLogic.NotificationType> { ProjectLogic.NotificationType.ARTICLELISTUPDATED, ProjectLogic.NotificationType.ARTICLELISTUPDATED }, listener.Seen);
+                Assert.Equal(new List<ProjectLogic.NotificationType> { ProjectLogic.NotificationType.ARTICLELISTUPDATED, ProjectLogic.NotificationType.ARTICLELISTUPDATED }, listener.Types);
             }
             finally
             {

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using FormMakerLogic;
 
 namespace Tests
@@ -24,6 +25,19 @@ namespace Tests
         public void Dispose()
         {
             Instance = old;
+        }
+    }
+
+    /// <summary>
+    /// Records the notifications a project sends to its listeners.
+    /// </summary>
+    internal sealed class TestListener : IModelListener
+    {
+        public readonly List<ProjectLogic.NotificationType> Types = new List<ProjectLogic.NotificationType>();
+
+        public void Update(ProjectLogic.NotificationType type, object obj)
+        {
+            Types.Add(type);
         }
     }
 }
