@@ -1,11 +1,12 @@
 /*
- * Builds an HttpClient for a fixed test address and fetches it, asking for proxy credentials only
+ * Builds an HttpClient for the configured test address and fetches it, asking for proxy credentials only
  * when they are needed. With no system proxy, or with the address bypassed, a plain client is
  * used. Otherwise credentials reloaded from the XML file become a handler. When none are usable,
  * ShowProxyDialog opens ProxySettings on the same ProxyHelper, so the values typed there feed the
  * handler.
  */
 using System;
+using System.Configuration;
 using System.Net.Http;
 using System.Windows;
 using System.Windows.Controls;
@@ -20,6 +21,9 @@ namespace GalriTor
     /// </summary>
     public partial class MainWindow : Window
     {
+        private static string testUrl = ConfigurationManager.AppSettings["proxyTestUrl"] ?? "https://proxytest.example/temp/test.html";
+        private static string credentialsFolder = ConfigurationManager.AppSettings["proxyCredentialsFolder"] ?? "c:\\Users\\SampleUser\\Desktop\\";
+
         public MainWindow()
         {
             InitializeComponent();
@@ -28,15 +32,15 @@ namespace GalriTor
         private void Button_Click(object sender, RoutedEventArgs e)
         {
             // This dialog uses the default file folder, not the path set in the other handler.
-            ProxySettings ps = new ProxySettings(new ProxyHelper("https://proxytest.example/temp/test.html"));
+            ProxySettings ps = new ProxySettings(new ProxyHelper(testUrl));
             ps.ShowDialog();
         }
 
 
         private async void btnHTTPClient_Click(object sender, RoutedEventArgs e)
         {
-            string _url = "https://proxytest.example/temp/test.html";
-            string _filepath = "c:\\Users\\SampleUser\\Desktop\\";
+            string _url = testUrl;
+            string _filepath = credentialsFolder;
             ProxyHelper proxyHelper = new ProxyHelper(_url);
             // Set before the checks below, since CredentialsExists reloads from FileName, which is
             // built from FilePath.
