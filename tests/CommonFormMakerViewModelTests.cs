@@ -2,9 +2,10 @@
  * Tests of the 001 view models the views are bound to (issue 8): the settings, mail-text and W3.CSS
  * panel members write into the project, the export pages keep the saved iframe settings, the
  * calendar dialog keeps its default value, a field without name opens, and the OK/Delete buttons
- * follow their conditions.
+ * follow their conditions. Marking the project dirty reaches the listeners.
  */
 using System;
+using System.Collections.Generic;
 using System.IO;
 using CommonFormMakerControlsWPF.ViewModels.Dialogs;
 using CommonFormMakerControlsWPF.ViewModels.Dialogs.ExportWizard;
@@ -100,6 +101,17 @@ namespace Tests
             prop.SetValue(vm, "edited");
             Assert.Equal("edited", modelProp.GetValue(target));
             Assert.True(_project.Dirty);
+        }
+
+        [Fact]
+        public void MailTextEdit_TellsTheListenersTheProjectIsModified()
+        {
+            var listener = new TestListener();
+            _project.Listeners.Add(listener);
+
+            new MailTextPanelViewModel().SettingsMemoMailtext = "Hallo {#name#}";
+
+            Assert.Equal(new List<ProjectLogic.NotificationType> { ProjectLogic.NotificationType.ProjectModified }, listener.Types);
         }
 
         [Fact]

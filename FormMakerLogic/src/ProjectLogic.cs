@@ -27,7 +27,24 @@ namespace FormMakerLogic
         }
 
         public DataModel Model { get; protected set; }
-        public bool Dirty { get; set; }
+        private bool _dirty;
+
+        /// <summary>
+        /// Marking the project dirty tells the listeners ProjectModified.
+        /// </summary>
+        public bool Dirty
+        {
+            get { return _dirty; }
+            set
+            {
+                _dirty = value;
+                if (value)
+                {
+                    Update(NotificationType.ProjectModified, null);
+                }
+            }
+        }
+
         public List<IModelListener> Listeners { get; } = new List<IModelListener>();
 
         public ProjectLogic() : this(new DataModel())
