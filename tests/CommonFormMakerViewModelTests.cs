@@ -2,7 +2,7 @@
  * Tests of the 001 view models the views are bound to (issue 8): the settings, mail-text and W3.CSS
  * panel members write into the project, the export pages keep the saved iframe settings, the
  * calendar dialog keeps its default value, a field without name opens, and the OK/Delete buttons
- * follow their conditions. Marking the project dirty reaches the listeners.
+ * follow their conditions. Marking the project dirty and opening a project reach the panels.
  */
 using System;
 using System.Collections.Generic;
@@ -112,6 +112,27 @@ namespace Tests
             new MailTextPanelViewModel().SettingsMemoMailtext = "Hallo {#name#}";
 
             Assert.Equal(new List<ProjectLogic.NotificationType> { ProjectLogic.NotificationType.ProjectModified }, listener.Types);
+        }
+
+        [Fact]
+        public void NewAndLoad_MakeThePanelsReadTheOpenedProjectAgain()
+        {
+            OfProjectLogic order = OfProjectLogic.Instance;
+            TestProject.Use(order);
+            order.New();
+            order.Model.EdtEmail1 = "shop@example.com";
+            string file = Path.Combine(_dir, "projekt" + OfConsts.DEFAULT_EXT);
+            order.Save(file);
+            var vm = new SettingsPanelViewModel();
+            var announced = new List<string>();
+            vm.PropertyChanged += (s, e) => announced.Add(e.PropertyName);
+
+            order.New();
+            Assert.Equal(new[] { "" }, announced);
+            order.Load(file);
+            // an empty name: every binding, Model's paths included, reads again
+            Assert.Equal(new[] { "", "" }, announced);
+            Assert.Equal("shop@example.com", vm.SettingsEmail1);
         }
 
         [Fact]

@@ -52,6 +52,7 @@ namespace OrderFormLogic
         {
             CopyValues(CreateModel(), Model);
             Dirty = false;
+            Update(NotificationType.Populate, null);
         }
 
         public void Load(string fileName)
@@ -60,6 +61,7 @@ namespace OrderFormLogic
             new OfLoadSaveLogic().Load(fileName, m);
             CopyValues(m, Model);
             Dirty = false;
+            Update(NotificationType.Populate, null);
         }
 
         public void Save(string fileName)

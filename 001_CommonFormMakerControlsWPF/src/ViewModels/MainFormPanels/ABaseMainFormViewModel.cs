@@ -5,7 +5,7 @@ using FormMakerLogic.Model;
 
 namespace CommonFormMakerControlsWPF.ViewModels.MainFormPanels
 {
-    public abstract class ABaseMainFormViewModel : ViewModelBase
+    public abstract class ABaseMainFormViewModel : ViewModelBase, IModelListener
     {
         private DataModel _model;
         public DataModel Model
@@ -17,10 +17,18 @@ namespace CommonFormMakerControlsWPF.ViewModels.MainFormPanels
         public ABaseMainFormViewModel()
         {
             Model = ProjectLogic.Instance.Model;
+            ProjectLogic.Instance.Listeners.Add(this);
         }
 
+        /// <summary>
+        /// On Populate (a project opened) the views read every value again, Model's paths included.
+        /// </summary>
         public virtual void Update(ProjectLogic.NotificationType type, object obj)
         {
+            if (type == ProjectLogic.NotificationType.Populate)
+            {
+                RaisePropertyChanged(string.Empty);
+            }
         }
 
         /// <summary>
