@@ -1,6 +1,8 @@
 using System.ComponentModel;
+using System.Diagnostics;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Navigation;
 using CommonFormMakerControlsWPF.Messages;
 using CommonFormMakerControlsWPF.ViewModels.MainFormPanels;
 using FormMakerLogic;
@@ -51,10 +53,21 @@ namespace CommonFormMakerControlsWPF.MainFormPanels
                         {
                             TxtThankYouPage.IsEnabled = false;
                             this.CboFormmailUrl.IsEnabled = false;
+                            LabelFormmailTest.Visibility = Visibility.Visible;
+                            LabelThankYouTest.Visibility = Visibility.Visible;
                         }
                     }
                 }
             };
+        }
+
+        /// <summary>
+        /// The upgrade hints' links open in the browser.
+        /// </summary>
+        private void Hyperlink_OnRequestNavigate(object sender, RequestNavigateEventArgs e)
+        {
+            Process.Start(e.Uri.AbsoluteUri);
+            e.Handled = true;
         }
 
         public SettingsPanelViewModel ViewModel => (SettingsPanelViewModel)this.Resources["ViewModel"];
