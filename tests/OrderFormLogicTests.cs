@@ -140,6 +140,21 @@ namespace Tests
             Assert.Contains("alert(\"Bitte &quot;etwas&quot; wählen\")", html);
         }
 
+        [Fact]
+        public void ExportWritesEveryFigureWithTheDecimalPlacesAndSeparator()
+        {
+            OFDataModel m = NewProject(0, false);
+            m.DecimalPlace = 3;
+            m.CustomDecimalSeperator = ".";
+
+            string html = Exporter.Instance.GenerateHtml();
+
+            Assert.Contains("gesamt.toFixed(3).replace('.', '.')", html);
+            Assert.Contains("steuer.toFixed(3).toString().replace('.', '.')", html);
+            Assert.Contains("innerText = (0).toFixed(3).replace('.', '.')", html);
+            Assert.DoesNotContain("replace('.', ',')", html);
+        }
+
         [Theory]
         [InlineData("utf-8", "Größe 5 €")]
         [InlineData("iso-8859-1", "Größe 5 &euro;")]

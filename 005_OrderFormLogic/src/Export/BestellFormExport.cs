@@ -122,7 +122,7 @@ namespace OrderFormLogic.Export
                     html = ExportHelper.RemoveFromString(html, "<!-- GESAMTSUMMESTART -->", "<!-- GESAMTSUMMEEND -->");
 
                 // Appended in both tax modes, so b_mwst always receives the tax amount, written
-                // with a comma as the decimal mark.
+                // with a comma as the decimal mark until OfExporter puts in a custom separator.
                 gesamtSteuerItem += "document.getElementById(\"b_mwst\").innerText = steuer.toFixed(2).toString().replace('.', ',');";
                 html = html.Replace("<!-- INSERTSTEUER -->", gesamtSteuerItem);
             }

@@ -235,15 +235,16 @@ namespace OrderFormLogic.Export
             }
 
             // Comma is the default, and only a non-blank separator that differs from it rewrites
-            // the two toFixed(2) patterns in the page script. Example: a separator of '.' turns
-            // replace('.', ',') into replace('.', '.'), so 12.5 shows as 12.50. A blank setting or
-            // ',' leaves the script as generated.
+            // the two toFixed(DecimalPlace) patterns in the page script. Example: a separator of '.'
+            // turns replace('.', ',') into replace('.', '.'), so 12.5 shows as 12.50. A blank
+            // setting or ',' leaves the script as generated.
             string dez_trenn = ",";
+            string toFixed = "toFixed(" + OfProjectLogic.Instance.OFModel.DecimalPlace + ")";
             if (OfProjectLogic.Instance.OFModel.CustomDecimalSeperator.Trim() != "" && OfProjectLogic.Instance.OFModel.CustomDecimalSeperator != dez_trenn)
             {
                 dez_trenn = OfProjectLogic.Instance.OFModel.CustomDecimalSeperator;
-                content = content.Replace("toFixed(2).replace('.', ',')", "toFixed(2).replace('.', '" + dez_trenn + "')");
-                content = content.Replace("toFixed(2).toString().replace('.', ',')", "toFixed(2).toString().replace('.', '" + dez_trenn + "')");
+                content = content.Replace(toFixed + ".replace('.', ',')", toFixed + ".replace('.', '" + dez_trenn + "')");
+                content = content.Replace(toFixed + ".toString().replace('.', ',')", toFixed + ".toString().replace('.', '" + dez_trenn + "')");
             }
 
             return content;

@@ -121,7 +121,7 @@ namespace OrderFormLogic.Export.CommonExport
                 str = str + "      } else" + Environment.NewLine;
                 str = str + "      {" + Environment.NewLine;
                 str = str + "        document.getElementById(\"b_einz_ges" + _index.ToString() + "\").innerText = gesamt.toFixed(2).replace('.', ',');" + Environment.NewLine;
-                str = str + "        document.getElementById(\"b_ges" + _index.ToString() + "\").innerText = \"0,00\";" + Environment.NewLine;
+                str = str + "        document.getElementById(\"b_ges" + _index.ToString() + "\").innerText = (0).toFixed(2).replace('.', ',');" + Environment.NewLine;
                 str = str + "      }" + Environment.NewLine;
 
 
