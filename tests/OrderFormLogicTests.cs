@@ -155,6 +155,19 @@ namespace Tests
             Assert.DoesNotContain("replace('.', ',')", html);
         }
 
+        [Fact]
+        public void ClassicPageGivesPriceInputsTheFormFontAndSize()
+        {
+            OFDataModel m = NewProject(0, false);
+            m.CboFontForm = "Georgia";
+            m.EdtSizeForm = "13";
+
+            string html = Exporter.Instance.GenerateHtml();
+
+            Assert.Contains("border: solid 0px #" + m.EdtTabColor + "; font-family:Georgia; font-size: 13pt; }", html);
+            Assert.DoesNotContain("pt; + }", html);
+        }
+
         [Theory]
         [InlineData("utf-8", "Größe 5 €")]
         [InlineData("iso-8859-1", "Größe 5 &euro;")]

@@ -87,13 +87,13 @@ namespace OrderFormLogic.Export.Standard
             // Colour settings are stored without #, so a # is written before each one; the header
             // text uses the form font and its size in points.
             ofCss = ofCss + "TH { color: #" + m.EdtTextColor + "; font-family:" + m.CboFontForm + "; font-size: " + m.EdtSizeForm
-         + "pt; + }" + Environment.NewLine;
+         + "pt; }" + Environment.NewLine;
 
             ofCss = ofCss + "th.my { background-color: #" + m.EdtTabKopfColor + "; }" + Environment.NewLine;
             ofCss = ofCss + "input.preis, input.gesamt_preis { text-align: right; background-color:#" + m.EdtTabColor + ";";
             ofCss = ofCss + "  color:#" + m.EdtTextColor + "; border: solid 0px #" + m.EdtTabColor +
                        "; font-family:";
-            ofCss = ofCss + m.CboFontForm +
+            ofCss = ofCss + m.CboFontForm + "; font-size: " + m.EdtSizeForm +
                        "pt; }" + Environment.NewLine;
             content = content + ofCss;
             return content;
