@@ -298,6 +298,8 @@ namespace Tests
         {
             OfAppSettings.Load();
             Assert.True(File.Exists(Path.Combine(_dir, OfConsts.APPNAME, "settings.xml")));
+            // a first start links the Bootstrap version the pages are made for
+            Assert.Equal("https://stackpath.bootstrapcdn.com/bootstrap/4.3.1/", OfAppSettings.LinkBootstrap);
             OfAppSettings.Lang = "de";
             OfAppSettings.CheckTemplate = false;
             OfAppSettings.LinkW3CSS = "https://cdn.test/w3.css";

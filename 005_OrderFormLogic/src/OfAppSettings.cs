@@ -146,7 +146,7 @@ namespace OrderFormLogic
 
             if (LinkBootstrap == "")
             {
-                LinkBootstrap = "https://maxcdn.bootstrapcdn.com/bootstrap/3.3.7/"; //fall back
+                LinkBootstrap = "https://stackpath.bootstrapcdn.com/bootstrap/4.3.1/"; //fall back
             }
             if (LinkW3CSS == "")
             {
