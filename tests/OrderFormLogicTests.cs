@@ -168,6 +168,17 @@ namespace Tests
             Assert.DoesNotContain("pt; + }", html);
         }
 
+        [Fact]
+        public void ExportEscapesOptionLabels()
+        {
+            OFDataModel m = NewProject(1, false);
+            ((ItemField)m.ItemFields[0]).Optionen.Add(new InputOption { NameLabel = "Aufdruck \"Name\"" });
+
+            string html = Exporter.Instance.GenerateHtml();
+
+            Assert.Contains("name=\"b_optname0_1\" value=\"Aufdruck &quot;Name&quot;\"", html);
+        }
+
         [Theory]
         [InlineData("utf-8", "Größe 5 €")]
         [InlineData("iso-8859-1", "Größe 5 &euro;")]

@@ -316,7 +316,7 @@ namespace OrderFormLogic.Export
                         if (option is SelectPriceOption)
                             s += "  <input type=\"hidden\" name=\"b_opt_type" + i + "_" + z + "\" value=\"Price\">" + Environment.NewLine;
 
-                        s += "  <input type=\"hidden\" name=\"b_optname" + i + "_" + z + "\" value=\"" + option.NameLabel + "\">" + Environment.NewLine;
+                        s += "  <input type=\"hidden\" name=\"b_optname" + i + "_" + z + "\" value=\"" + WebStringUtils.EscapeHtml(option.NameLabel) + "\">" + Environment.NewLine;
                     }
 
                     // Fixed-price articles get a hidden quantity field b_anz{i} with value 1.
