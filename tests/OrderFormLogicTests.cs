@@ -129,7 +129,7 @@ namespace Tests
             OFDataModel m = NewProject(0, false);
             m.Tax = 1;
             m.CheckZeroAmount = true;
-            m.CheckZeroErrorMessage = "Bitte \"etwas\" wählen";
+            m.CheckZeroErrorMessage = "Bitte \"etwas\"\nwählen";
 
             string html = Exporter.Instance.GenerateHtml();
 
@@ -137,7 +137,7 @@ namespace Tests
             Assert.Contains("name=\"conf_payment\" value=\"false\"", html);
             Assert.Contains("value=\"" + new XORCoder().EncodeString("netto") + "\"", html);
             Assert.Contains("document.getElementById(\"b_gesamt_summe\")", html);
-            Assert.Contains("alert(\"Bitte &quot;etwas&quot; wählen\")", html);
+            Assert.Contains("alert(\"Bitte \\\"etwas\\\"\\nwählen\")", html);
         }
 
         [Fact]

@@ -107,13 +107,13 @@ namespace OrderFormLogic.Export
 
             // The //additional_js// marker is always removed. With the check on it becomes a
             // script that shows an alert and stops submission when gesamtKosten() returns 0; with
-            // the check off it becomes an empty string. The message is HTML-escaped before it goes
-            // inside the JavaScript string.
+            // the check off it becomes an empty string. The message is escaped for the JavaScript
+            // string it goes into.
             if (OfProjectLogic.Instance.OFModel.CheckZeroAmount == true)
             {
                 string additional_js = "";
                 additional_js = additional_js + "if (gesamtKosten() == 0) {" + Environment.NewLine;
-                additional_js = additional_js + "  alert(\"" + WebStringUtils.EscapeHtml(OfProjectLogic.Instance.OFModel.CheckZeroErrorMessage) + "\")" + Environment.NewLine;
+                additional_js = additional_js + "  alert(\"" + System.Web.HttpUtility.JavaScriptStringEncode(OfProjectLogic.Instance.OFModel.CheckZeroErrorMessage) + "\")" + Environment.NewLine;
                 additional_js = additional_js + "  return false;" + Environment.NewLine;
                 additional_js = additional_js + "}" + Environment.NewLine;
                 content = content.Replace("//additional_js//", additional_js);
