@@ -179,6 +179,14 @@ namespace Tests
             Assert.Contains("name=\"b_optname0_1\" value=\"Aufdruck &quot;Name&quot;\"", html);
         }
 
+        [Fact]
+        public void RemoveInnerTemplateRemovesBlocksAcrossLines()
+        {
+            string page = "a\n<!--INNER_PAYPAL_START-->\nPayPal\n<!--INNER_PAYPAL_END-->\nb";
+
+            Assert.Equal("a\n\nb", TemplateUtil.RemoveInnerTemplate(page, "PAYPAL"));
+        }
+
         [Theory]
         [InlineData("utf-8", "Größe 5 €")]
         [InlineData("iso-8859-1", "Größe 5 &euro;")]

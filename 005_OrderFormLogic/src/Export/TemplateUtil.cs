@@ -13,10 +13,10 @@ namespace OrderFormLogic.Export.Template
         {
             Regex r;
             string result_content;
-            // The lazy .*? removes each START to END pair separately. Without Singleline the dot
-            // stops at line breaks, so a block spanning lines is not matched. Example:
+            // The lazy .*? removes each START to END pair separately; Singleline lets the dot
+            // cross line breaks, so blocks spanning lines are removed too. Example:
             // "a<!--INNER_X_START-->b<!--INNER_X_END-->c" becomes "ac".
-            r = new Regex("<!--INNER_" + templateName + "_START-->.*?<!--INNER_" + templateName + "_END-->");
+            r = new Regex("<!--INNER_" + templateName + "_START-->.*?<!--INNER_" + templateName + "_END-->", RegexOptions.Singleline);
             result_content = r.Replace(content, "");
             return result_content;
         }
