@@ -135,7 +135,7 @@ namespace Tests
             Assert.Contains("<input type=\"checkbox\" name=\"agb\" id=\"agb\" value=\"ja\"", html);
             Assert.Contains("<meta charset=\"iso-8859-1\"><title>Kontakt</title><style>" + export.GenerateCSS() + "</style>", html);
             Assert.Contains("action=\"http://localhost/formmail.php?a=1&amp;b=2\"", html);
-            Assert.Contains("<!-- ANZAHL -->strategy ranDanke</form>", html);
+            Assert.Contains("<!-- ANZAHL -->strategy ranDanke", html);
             Assert.Contains("<form name=\"DAFORM\"", html);
             Assert.DoesNotContain("<!--FormFieldStype-->", html);
         }

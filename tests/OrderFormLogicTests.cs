@@ -1,6 +1,6 @@
 /*
  * Tests of the order form (005) through OfProjectLogic and OfExporter as a host joins them: the page
- * export of the three layouts, the .dab round trip, the article templates, number formatting and the
+ * export of the three layouts (with the form maker panels' settings), the .dab round trip, the article templates, number formatting and the
  * application settings. The product's data and settings folders lie below a temporary folder.
  */
 using System;
@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Threading;
+using CommonFormMakerControlsWPF.ViewModels.MainFormPanels;
 using FormMakerLogic;
 using FormMakerLogic.Export;
 using FormMakerLogic.Model;
@@ -185,6 +186,35 @@ namespace Tests
             string page = "a\n<!--INNER_PAYPAL_START-->\nPayPal\n<!--INNER_PAYPAL_END-->\nb";
 
             Assert.Equal("a\n\nb", TemplateUtil.RemoveInnerTemplate(page, "PAYPAL"));
+        }
+
+        [Theory]
+        [InlineData(0)]
+        [InlineData(1)]
+        [InlineData(2)]
+        public void MailAndFormSettingsOfThePanelsReachThePage(int formType)
+        {
+            NewProject(formType, false);
+            new SettingsPanelViewModel { SettingsEmail1 = "info@example.com", SettingsEmail3 = "chef@example.com", SettingsSubject = "Bestellung",
+                SettingsMailformat = "text", SettingsThankYouPage = "https://example.com/danke.html", SettingsTarget = "_blank", SettingsTableAlign = "right",
+                SettingsCaptchaLabel = "Code", SettingsErrorMessage = "Bitte prüfen" };
+            new MailTextPanelViewModel { SettingsMemoMailtext = "Neue Bestellung von {#name#}", SettingsMemoMailFooter = "Grüße" };
+
+            string html = Exporter.Instance.GenerateHtml();
+
+            Assert.Contains("\" target=\"_blank\" enctype=\"multipart/form-data\"", html);
+            Assert.Contains("name=\"conf_email1\" value=\"" + new XORCoder().EncodeString("info@example.com") + "\"", html);
+            Assert.Contains("name=\"conf_email2\" value=\"\"", html);
+            Assert.Contains("name=\"conf_email3\" value=\"" + new XORCoder().EncodeString("chef@example.com") + "\"", html);
+            Assert.Contains("name=\"conf_subject\" value=\"Bestellung\"", html);
+            Assert.Contains("name=\"conf_mailformat\" value=\"text\"", html);
+            Assert.Contains("name=\"conf_thankyoupage\" value=\"https://example.com/danke.html\"", html);
+            Assert.Contains("name=\"conf_captcha_label\" value=\"Code\"", html);
+            Assert.Contains("name=\"conf_error_message\" value=\"Bitte prüfen\"", html);
+            Assert.Contains("name=\"conf_mailtext\" value=\"" + Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes("Neue Bestellung von {#name#}")) + "\"", html);
+            Assert.Contains("name=\"conf_mailfooter\" value=\"" + Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes("Grüße")) + "\"", html);
+            // the classic layout's tables stand right
+            Assert.Equal(formType == 0, html.Contains("margin-left: auto; margin-right: 0; }"));
         }
 
         [Theory]

@@ -1,6 +1,7 @@
 /*
  * Classic layout: every field is a table row with a label cell and a control cell; the sub-fields of
  * a multi-column field share one row. <!-- FORMFIELDS --> must therefore sit inside a <table>.
+ * The tables stand left, centred or right as CboTableAlign says.
  */
 using System;
 using System.Collections.Generic;
@@ -46,7 +47,8 @@ namespace FormMakerLogic.Export.Standard
         public override string GenerateCSS()
         {
             return "body, td, th, input, select, textarea { font-family: " + _m.CboFontForm + "; font-size: " + _m.EdtSizeForm + "pt; color: #" + _m.EdtTextColor + "; }" + Environment.NewLine
-                + "table { background-color: #" + _m.EdtTabColor + "; }" + Environment.NewLine
+                + "table { background-color: #" + _m.EdtTabColor + "; margin-left: " + (_m.CboTableAlign == "left" ? "0" : "auto")
+                + "; margin-right: " + (_m.CboTableAlign == "right" ? "0" : "auto") + "; }" + Environment.NewLine
                 + "td.label { vertical-align: top; }" + Environment.NewLine;
         }
     }
