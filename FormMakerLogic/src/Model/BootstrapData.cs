@@ -10,6 +10,8 @@ namespace FormMakerLogic.Model
         public string FontHeading { get; set; } = "";
         public string FontText { get; set; } = "";
         public int FontSize { get; set; } = 16;
+        public int FontSizeHeading { get; set; } = 24;
+        public string HeadingColor { get; set; } = "000000";
         public string BackgroundColor { get; set; } = "FFFFFF";
         public bool Transparent { get; set; } = true;
         // form fields
@@ -20,7 +22,13 @@ namespace FormMakerLogic.Model
         public int BorderRadius { get; set; } = 4;
         public string ActiveBorderColor { get; set; } = "80BDFF";
         public bool OuterGlow { get; set; } = true;
-        // buttons
+        // 0 small, 1 standard, 2 large
+        public int FormFieldSize { get; set; } = 1;
+        // buttons: which the form shows, and whether the colours below apply
+        public bool ButtonSend { get; set; } = true;
+        public bool ButtonReset { get; set; }
+        public bool ButtonPrint { get; set; }
+        public bool ButtonCustom { get; set; }
         public string ButtonBackgroundColor { get; set; } = "007BFF";
         public string ButtonBackgroundColorMouseOver { get; set; } = "0069D9";
         public string ButtonFontColor { get; set; } = "FFFFFF";

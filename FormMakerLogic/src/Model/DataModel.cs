@@ -53,6 +53,12 @@ namespace FormMakerLogic.Model
         public string EdtTabColor { get; set; } = "FFFFFF";
         public string CboFontForm { get; set; } = "Arial";
         public string EdtSizeForm { get; set; } = "10";
+        public string CboFontHeading { get; set; } = "Arial";
+        public string EdtSizeHeader { get; set; } = "14";
+        // URL of the page's background picture, "" for none
+        public string EdtBackgroundPicture { get; set; } = "";
+        // buttons in the form's font and colours
+        public bool ChkButtonSettings { get; set; }
         public string Bootstrap_edtTextColor { get; set; } = "000000";
         public string Bootstrap_edtHGColor { get; set; } = "FFFFFF";
         // the user's own templates, "" when unused
