@@ -217,6 +217,44 @@ namespace Tests
             Assert.Equal(formType == 0, html.Contains("margin-left: auto; margin-right: 0; }"));
         }
 
+        [Fact]
+        public void DesignPanelsSettingsAreSavedAndReachThePage()
+        {
+            NewProject(0, false);
+            DataModel classic = new ClassicDesignPanelViewModel().Model;
+            classic.CboFontHeading = "Georgia";
+            classic.EdtSizeHeader = "18";
+            classic.EdtBackgroundPicture = "bilder/hintergrund.jpg";
+            classic.ChkButtonSettings = true;
+            BootstrapData bootstrap = new BootstrapDesignPanelViewModel().BootstrapData;
+            bootstrap.FontSizeHeading = 30;
+            bootstrap.HeadingColor = "336699";
+            bootstrap.FormFieldSize = 2;
+            bootstrap.ButtonSend = false;
+            bootstrap.ButtonPrint = true;
+            bootstrap.ButtonCustom = true;
+            string file = Path.Combine(_dir, "design" + OfConsts.DEFAULT_EXT);
+            OfProjectLogic.Instance.Save(file);
+            OfProjectLogic.Instance.New();
+            OfProjectLogic.Instance.Load(file);
+
+            string html = Exporter.Instance.GenerateHtml();
+
+            Assert.Contains("h1, h2, h3 { font-family: Georgia; font-size: 18pt; }", html);
+            Assert.Contains("body { background-image: url(\"bilder/hintergrund.jpg\"); }", html);
+            Assert.Contains("input[type=\"submit\"], input[type=\"reset\"], button { font-family: Arial; font-size: 10pt; color: #000000; background-color: #FFFFFF; }", html);
+
+            OfProjectLogic.Instance.OFModel.ComboFormType = 1;
+            html = Exporter.Instance.GenerateHtml();
+
+            Assert.Contains("h1, h2, h3 { font-size: 30px; color: #336699; }", html);
+            Assert.Contains("class=\"form-control form-control-lg\"", html);
+            Assert.DoesNotContain("type=\"submit\"", html);
+            Assert.DoesNotContain("type=\"reset\"", html);
+            Assert.Contains("onclick=\"window.print()\">Drucken</button>", html);
+            Assert.Contains(".btn-primary { color: #FFFFFF; background-color: #007BFF; }", html);
+        }
+
         [Theory]
         [InlineData("utf-8", "Größe 5 €")]
         [InlineData("iso-8859-1", "Größe 5 &euro;")]

@@ -1,6 +1,7 @@
 /*
  * Bootstrap layout: every field is a form-group row with the label beside the control; the
- * sub-fields of a multi-column field share the row in equal columns (col-sm-*).
+ * sub-fields of a multi-column field share the row in equal columns (col-sm-*). The buttons stand in
+ * template sections <!-- SENDBUTTON -->...<!-- SENDBUTTONEND --> (RESETBUTTON, PRINTBUTTON).
  */
 using System;
 using System.Collections.Generic;
@@ -12,9 +13,27 @@ namespace FormMakerLogic.Export.Bootstrap
 {
     public class BootstrapExport : AFormExport
     {
-        private readonly FieldGenerator _generator = new FieldGenerator("form-control", "");
+        private readonly FieldGenerator _generator;
+
+        public BootstrapExport()
+        {
+            string[] sizes = { " form-control-sm", "", " form-control-lg" };
+            _generator = new FieldGenerator("form-control" + sizes[_m.BootstrapData.FormFieldSize], "");
+        }
 
         protected override string CustomTemplate => _m.HtmlTemplateBootstrap;
+
+        /// <summary>
+        /// The template's button sections the design settings leave out are removed.
+        /// </summary>
+        public override string GenerateCode(string templateFile)
+        {
+            BootstrapData b = _m.BootstrapData;
+            string html = base.GenerateCode(templateFile);
+            html = b.ButtonSend ? html : ExportHelper.RemoveFromString(html, "<!-- SENDBUTTON -->", "<!-- SENDBUTTONEND -->");
+            html = b.ButtonReset ? html : ExportHelper.RemoveFromString(html, "<!-- RESETBUTTON -->", "<!-- RESETBUTTONEND -->");
+            return b.ButtonPrint ? html : ExportHelper.RemoveFromString(html, "<!-- PRINTBUTTON -->", "<!-- PRINTBUTTONEND -->");
+        }
 
         protected override string GenerateRow(IList<AFormFieldData> fields)
         {
@@ -44,13 +63,13 @@ namespace FormMakerLogic.Export.Bootstrap
             BootstrapData b = _m.BootstrapData;
             return "body { font-size: " + b.FontSize + "px;" + (b.FontText != "" ? " font-family: " + b.FontText + ";" : "")
                 + (b.Transparent ? "" : " background-color: #" + b.BackgroundColor + ";") + " }" + Environment.NewLine
-                + (b.FontHeading != "" ? "h1, h2, h3 { font-family: " + b.FontHeading + "; }" + Environment.NewLine : "")
+                + "h1, h2, h3 { font-size: " + b.FontSizeHeading + "px; color: #" + b.HeadingColor + ";" + (b.FontHeading != "" ? " font-family: " + b.FontHeading + ";" : "") + " }" + Environment.NewLine
                 + ".form-group { margin-bottom: " + b.VerticalSpacing + "px; }" + Environment.NewLine
                 + ".form-control { color: #" + _m.Bootstrap_edtTextColor + "; background-color: #" + _m.Bootstrap_edtHGColor + "; border: " + b.BorderWidth + "px "
                 + b.BorderStyle + " #" + b.BorderColor + "; border-radius: " + b.BorderRadius + "px; }" + Environment.NewLine
                 + ".form-control:focus { border-color: #" + b.ActiveBorderColor + ";" + (b.OuterGlow ? "" : " box-shadow: none;") + " }" + Environment.NewLine
-                + ".btn-primary { color: #" + b.ButtonFontColor + "; background-color: #" + b.ButtonBackgroundColor + "; }" + Environment.NewLine
-                + ".btn-primary:hover { color: #" + b.ButtonFontColorMouseOver + "; background-color: #" + b.ButtonBackgroundColorMouseOver + "; }" + Environment.NewLine;
+                + (b.ButtonCustom ? ".btn-primary { color: #" + b.ButtonFontColor + "; background-color: #" + b.ButtonBackgroundColor + "; }" + Environment.NewLine
+                + ".btn-primary:hover { color: #" + b.ButtonFontColorMouseOver + "; background-color: #" + b.ButtonBackgroundColorMouseOver + "; }" + Environment.NewLine : "");
         }
     }
 }

@@ -1,7 +1,8 @@
 /*
  * Classic layout: every field is a table row with a label cell and a control cell; the sub-fields of
  * a multi-column field share one row. <!-- FORMFIELDS --> must therefore sit inside a <table>.
- * The tables stand left, centred or right as CboTableAlign says.
+ * The tables stand left, centred or right as CboTableAlign says; the design gives the headings' font
+ * and size, the page's background picture and, with ChkButtonSettings, buttons in the form's colours.
  */
 using System;
 using System.Collections.Generic;
@@ -49,7 +50,11 @@ namespace FormMakerLogic.Export.Standard
             return "body, td, th, input, select, textarea { font-family: " + _m.CboFontForm + "; font-size: " + _m.EdtSizeForm + "pt; color: #" + _m.EdtTextColor + "; }" + Environment.NewLine
                 + "table { background-color: #" + _m.EdtTabColor + "; margin-left: " + (_m.CboTableAlign == "left" ? "0" : "auto")
                 + "; margin-right: " + (_m.CboTableAlign == "right" ? "0" : "auto") + "; }" + Environment.NewLine
-                + "td.label { vertical-align: top; }" + Environment.NewLine;
+                + "td.label { vertical-align: top; }" + Environment.NewLine
+                + "h1, h2, h3 { font-family: " + _m.CboFontHeading + "; font-size: " + _m.EdtSizeHeader + "pt; }" + Environment.NewLine
+                + (_m.EdtBackgroundPicture != "" ? "body { background-image: url(\"" + _m.EdtBackgroundPicture + "\"); }" + Environment.NewLine : "")
+                + (_m.ChkButtonSettings ? "input[type=\"submit\"], input[type=\"reset\"], button { font-family: " + _m.CboFontForm + "; font-size: " + _m.EdtSizeForm + "pt; color: #"
+                    + _m.EdtTextColor + "; background-color: #" + _m.EdtTabColor + "; }" + Environment.NewLine : "");
         }
     }
 }
