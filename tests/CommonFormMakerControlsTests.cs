@@ -109,6 +109,25 @@ namespace Tests
         }
 
         [Fact]
+        public void FieldDialogOk_CheckboxListItemNamesAreTaken()
+        {
+            var list = new CheckboxListData { Name = "hobbys" };
+            list.Checkboxes.Add(new CheckboxData { Name = "wandern" });
+            _project.Model.FormFields.Add(list);
+            var service = new DialogService();
+
+            var field = Open<SingleLineTextFieldDialogViewModel>(new SingleLineData(), service);
+            field.Name = "wandern";
+            field.CommandOk.Execute(null);
+            // the list dialog edits a copy of the item, which keeps its name
+            var item = Open<CheckBoxDialogViewModel>((CheckboxData)list.Checkboxes[0].Clone(), service, true);
+            item.CommandOk.Execute(null);
+
+            Assert.Equal(new[] { Res.StandardBaseDialog_FieldNameExists }, service.Errors);
+            Assert.Equal(1, service.Closed);
+        }
+
+        [Fact]
         public void FieldDialog_LabelGivesTheNameWhenBlank()
         {
             var vm = Open<SingleLineTextFieldDialogViewModel>(new SingleLineData(), new DialogService());
