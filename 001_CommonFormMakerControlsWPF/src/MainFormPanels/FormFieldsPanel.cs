@@ -597,6 +597,8 @@ namespace CommonFormMakerControlsWPF.MainFormPanels
             var duplicate = SelectedItem.Clone() as AFormFieldData;
             ProjectLogic.Instance.Model.FormFields.Add(duplicate);
             SelectedItem = duplicate;
+            ProjectLogic.Instance.Dirty = true;
+            Update(ProjectLogic.NotificationType.Populate, null);
         }
 
         /// <summary>

@@ -196,6 +196,7 @@ namespace CommonFormMakerControlsWPF.MainFormPanels
                         {
                         }
 
+                        ProjectLogic.Instance.Dirty = true;
                         TreeViewHelper.SelectItem(this.AssociatedObject, sourceField);
                     }
                     else
@@ -213,6 +214,7 @@ namespace CommonFormMakerControlsWPF.MainFormPanels
 
                         sourceFieldCol.Remove(sourceField);
                         targetFieldCol.Insert(indexOfTargetField + 1, sourceField);
+                        ProjectLogic.Instance.Dirty = true;
                         TreeViewHelper.SelectItem(this.AssociatedObject, sourceField);
                     }
                 }
@@ -231,6 +233,7 @@ namespace CommonFormMakerControlsWPF.MainFormPanels
 
                     sourceFieldCol.Remove(sourceField);
                     parentOfTarget.SubFields.Add(sourceField);
+                    ProjectLogic.Instance.Dirty = true;
                     TreeViewHelper.SelectItem(this.AssociatedObject, sourceField);
                 }
             }
@@ -240,6 +243,7 @@ namespace CommonFormMakerControlsWPF.MainFormPanels
                 srcList.Remove(sourceField);
 
                 ProjectLogic.Instance.Model.FormFields.Add(sourceField);
+                ProjectLogic.Instance.Dirty = true;
                 TreeViewHelper.SelectItem(this.AssociatedObject, sourceField);
             }
 
