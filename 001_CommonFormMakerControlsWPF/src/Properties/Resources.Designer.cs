@@ -2273,6 +2273,12 @@ namespace CommonFormMakerControlsWPF.Properties {
             }
         }
         
+        public static string TimeFieldDialog_AmPm {
+            get {
+                return ResourceManager.GetString("TimeFieldDialog_AmPm", resourceCulture);
+            }
+        }
+        
         public static string TimeFieldDialog_BackgroundColor {
             get {
                 return ResourceManager.GetString("TimeFieldDialog_BackgroundColor", resourceCulture);
