@@ -161,6 +161,29 @@ namespace Tests
         }
 
         [Fact]
+        public void TimeAndCalendarFieldsFollowTheirSettingsAndDesign()
+        {
+            DataModel m = project.Model;
+            m.TimeFieldDesign_AMPM = true;
+            m.TimeFieldDesign_AdditionalString = "Uhr";
+            m.TimeFieldDesign_BackgroundColor = "FFEEDD";
+            m.CalendarDesign_cboDateFormat = 5;
+            m.CalendarLanguage = "de";
+            m.CalendarDesign_edtBGColorHeader = "112233";
+            m.FormFields.Add(new TimeFieldData { Name = "zeit", Start = DateTime.Today.AddHours(11.5), End = DateTime.Today.AddHours(12.5), Interval = 30, Vorgabewert = "12:00 PM Uhr" });
+            m.FormFields.Add(new CalendarData { Name = "datum", StartYear = 2020, EndYear = 2030 });
+
+            string html = new StandardExport().GenerateCode(Write("template.htm", "<table><!-- FORMFIELDS --></table>"));
+
+            Assert.Contains("<select name=\"zeit\" id=\"zeit\" style=\"background-color: #FFEEDD;", html);
+            Assert.Contains("<option value=\"\"></option><option>11:30 AM Uhr</option><option selected>12:00 PM Uhr</option><option>12:30 PM Uhr</option></select>", html);
+            Assert.Contains("<input type=\"text\" name=\"datum\" id=\"datum\"", html);
+            Assert.Contains(".ui-datepicker-header, #ui-datepicker-div th { background: #112233;", html);
+            Assert.Contains("$('#datum').datepicker({ dateFormat: 'dd.mm.y', changeYear: true, yearRange: '2020:2030'", html);
+            Assert.Contains("monthNames: [\"Januar\", \"Februar\", \"März\"", html);
+        }
+
+        [Fact]
         public void DefaultExporterExportsTheProjectLayoutWithItsFormName()
         {
             IExporter old = Exporter.Instance;

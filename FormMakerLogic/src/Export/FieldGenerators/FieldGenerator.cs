@@ -2,11 +2,14 @@
  * Renders the label and the controls of one form field as plain HTML; the layout exports wrap them
  * (table cells, Bootstrap rows, W3.CSS sections) and give the class of text inputs, selects and text
  * areas and the class of checkboxes and radio buttons. Entries of drop-down lists and radio groups
- * are one a line. Colours of the model are hex without '#'.
+ * are one a line. Colours of the model are hex without '#'. Time and calendar fields take the
+ * project's time and calendar design; the calendar is the jQuery UI datepicker the pages link.
  */
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
+using FormMakerLogic.Fields;
 using FormMakerLogic.Model;
 
 namespace FormMakerLogic.Export.FieldGenerators
@@ -99,13 +102,10 @@ namespace FormMakerLogic.Export.FieldGenerators
                         + (field.Pflicht ? " required" : "") + Opt("accept", string.Join(",", ext.Select(e => e.StartsWith(".") ? e : "." + e))) + ">";
                     break;
                 case CalendarData k:
-                    html = "<input type=\"date\"" + common + Opt("value", k.Vorgabewert)
-                        + (k.StartYear > 0 ? " min=\"" + k.StartYear.ToString("0000") + "-01-01\"" : "")
-                        + (k.EndYear > 0 ? " max=\"" + k.EndYear.ToString("0000") + "-12-31\"" : "") + ">";
+                    html = Calendar(name, common, k);
                     break;
                 case TimeFieldData z:
-                    html = "<input type=\"time\"" + common + Opt("value", z.Vorgabewert) + " min=\"" + z.Start.ToString("HH:mm") + "\" max=\"" + z.End.ToString("HH:mm") + "\""
-                        + (z.Interval > 0 ? " step=\"" + (z.Interval * 60) + "\"" : "") + (z.ReadOnly ? " readonly" : "") + ">";
+                    html = Time(name, common, z);
                     break;
                 case SignatureFieldData g:
                     html = Signature(name, g);
@@ -124,6 +124,59 @@ namespace FormMakerLogic.Export.FieldGenerators
         {
             string name = Esc(c.Name);
             return "<input type=\"checkbox\" name=\"" + name + "\" id=\"" + name + "\"" + Opt("value", c.Vorgabewert) + Cls(_checkClass) + (c.Pflicht ? " required" : "") + ">";
+        }
+
+        // the times of TimeFieldLogic as a list, in the project's time field design
+        private static string Time(string name, string common, TimeFieldData z)
+        {
+            DataModel m = ProjectLogic.Instance.Model;
+            var times = new TimeFieldLogic(z.Start.TimeOfDay, z.End.TimeOfDay, z.Interval, m.TimeFieldDesign_AMPM, m.TimeFieldDesign_AdditionalString).GenerateTimeList();
+            return "<select" + common + " style=\"background-color: #" + m.TimeFieldDesign_BackgroundColor + "; color: #" + m.TimeFieldDesign_FontColor
+                + "; border: " + m.TimeFieldDesign_BorderSize + "px solid #" + m.TimeFieldDesign_BorderColor + ";\"><option value=\"\"></option>"
+                + string.Concat(times.Select(t => "<option" + (t == z.Vorgabewert ? " selected" : "") + ">" + Esc(t) + "</option>")) + "</select>"
+                + "<style>#" + name + " option:hover, #" + name + " option:checked { color: #" + m.TimeFieldDesign_FontHoverColor
+                + "; background-color: #" + m.TimeFieldDesign_SelectionColor + "; }</style>";
+        }
+
+        // DataModel.CalendarDesign_cboDateFormat indexes the dialog's formats, here in jQuery UI's notation
+        private static readonly string[] DateFormats = { "dd.mm.yy", "dd/mm/yy", "mm/dd/yy", "yy-dd-mm", "yy/dd/mm", "dd.mm.y", "dd/mm/y", "mm/dd/y", "y-dd-mm", "y/dd/mm" };
+
+        // a text input with the jQuery UI datepicker in the project's date format, language and calendar design
+        private static string Calendar(string name, string common, CalendarData k)
+        {
+            DataModel m = ProjectLogic.Instance.Model;
+            string font = "font-family: " + m.CalendarDesign_cboFont + "; font-size: " + m.CalendarDesign_edtFontSize + "pt; color: #" + m.CalendarDesign_edtTextColor
+                + "; border: " + m.CalendarDesign_edtBorderSize + "px " + m.CalendarDesign_edtBorderType + " #" + m.CalendarDesign_edtBorderColor + ";";
+            string dp = "#ui-datepicker-div";
+            DateTimeFormatInfo f = DateNames(m.CalendarLanguage == "" ? AppSettings.Lang : m.CalendarLanguage);
+            int format = m.CalendarDesign_cboDateFormat >= 0 && m.CalendarDesign_cboDateFormat < DateFormats.Length ? m.CalendarDesign_cboDateFormat : 0;
+            return "<input type=\"text\"" + common + Opt("value", k.Vorgabewert) + Opt("size", k.Groesse) + " autocomplete=\"off\" style=\"" + font + "\">" + Environment.NewLine
+                + "<style>" + dp + " { " + font + " background: #" + m.CalendarDesign_edtBGColorCal + "; }" + Environment.NewLine
+                + dp + " .ui-datepicker-header, " + dp + " th { background: #" + m.CalendarDesign_edtBGColorHeader + "; color: #" + m.CalendarDesign_edtTextColorHeader + "; }" + Environment.NewLine
+                + dp + " td a:not(.ui-state-hover):not(.ui-state-active):not(.ui-state-highlight) { background: #" + m.CalendarDesign_edtBGColorDay + "; color: #" + m.CalendarDesign_edtTextColor + "; }" + Environment.NewLine
+                + dp + " td.ui-state-disabled span { background: #" + m.CalenderDesignDisabledDayBackgroundColor + "; color: #" + m.CalenderDesignDisabledDayColor + "; }</style>" + Environment.NewLine
+                + "<script>$(function () { $('#" + name + "').datepicker({ dateFormat: '" + DateFormats[format] + "', changeYear: true, yearRange: '" + k.StartYear + ":" + k.EndYear
+                + "', minDate: new Date(" + k.StartYear + ", 0, 1), maxDate: new Date(" + k.EndYear + ", 11, 31), firstDay: " + (int)f.FirstDayOfWeek + "," + Environment.NewLine
+                + "monthNames: " + Js(f.MonthNames.Take(12)) + ", monthNamesShort: " + Js(f.AbbreviatedMonthNames.Take(12)) + "," + Environment.NewLine
+                + "dayNames: " + Js(f.DayNames) + ", dayNamesShort: " + Js(f.AbbreviatedDayNames) + ", dayNamesMin: " + Js(f.ShortestDayNames) + " }); });</script>";
+        }
+
+        // month and day names of the language; an unknown language gets the invariant (English) ones
+        private static DateTimeFormatInfo DateNames(string lang)
+        {
+            try
+            {
+                return CultureInfo.GetCultureInfo(lang).DateTimeFormat;
+            }
+            catch (CultureNotFoundException)
+            {
+                return CultureInfo.InvariantCulture.DateTimeFormat;
+            }
+        }
+
+        private static string Js(IEnumerable<string> names)
+        {
+            return "[\"" + string.Join("\", \"", names) + "\"]";
         }
 
         // a canvas to sign on; the drawing is sent as a PNG data URL in the hidden field
