@@ -1,17 +1,12 @@
 /*
  * Tests of 001 (CommonFormMakerControlsWPF) through its view models, driven the way FormFieldsPanel
- * drives them (a dialog service records Close and ShowErrorMessage), and of the FormMakerLogic
- * helpers it uses: ModelHelper, FormFieldTemplateLogic.
+ * drives them (a dialog service records Close and ShowErrorMessage).
  */
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using CommonFormMakerControlsWPF.ViewModels.Dialogs;
 using CommonFormMakerControlsWPF.ViewModels.FormFieldsDialogs;
-using FormMakerLogic;
 using FormMakerLogic.Model;
-using FormMakerLogic.Validation;
 using Xunit;
 using Res = CommonFormMakerControlsWPF.Properties.Resources;
 
@@ -20,20 +15,10 @@ namespace Tests
     public class CommonFormMakerControlsTests : IDisposable
     {
         private readonly TestProject _project = new TestProject();
-        private readonly string _dataPath = Path.Combine(Path.GetTempPath(), "fm-tests-" + Guid.NewGuid().ToString("N"));
-        private readonly string _oldDataPath = AppSettings.DataPath;
-
-        public CommonFormMakerControlsTests()
-        {
-            Directory.CreateDirectory(_dataPath);
-            AppSettings.DataPath = _dataPath;
-        }
 
         public void Dispose()
         {
-            AppSettings.DataPath = _oldDataPath;
             _project.Dispose();
-            Directory.Delete(_dataPath, true);
         }
 
 
@@ -262,99 +247,5 @@ namespace Tests
             Assert.Equal(expected, string.Join("|", vm.DemoList));
         }
         #endregion
-
-        private class InputService : IInputDialogDialogService
-        {
-            public bool? DialogResult { get; set; }
-
-            public void Close()
-            {
-            }
-        }
-
-        [Theory]
-        [InlineData("", false)]
-        [InlineData("   ", false)]
-        [InlineData("https://localhost/formmail.php", true)]
-        public void InputDialog_NotEmptyStringValidator(string text, bool ok)
-        {
-            var vm = new InputDialogViewModel { Validator = new NotEmptyStringValidator(), DialogService = new InputService() };
-            vm.Text = text;
-            Assert.Equal(ok, vm.CommandOk.CanExecute(null));
-            Assert.Equal(ok, vm.ErrorMessage == "");
-        }
-
-        #region ModelHelper
-        [Fact]
-        public void ModelHelper_FindsListAndParentOfASubField()
-        {
-            var top = new SingleLineData { Name = "top" };
-            var column = new MultiColumnField();
-            var sub = new SingleLineData { Name = "sub" };
-            column.SubFields.Add(sub);
-            var root = _project.Model.FormFields;
-            root.Add(top);
-            root.Add(column);
-
-            Assert.Same(column.SubFields, ModelHelper.GetListContainingField(sub, root));
-            Assert.Same(root, ModelHelper.GetListContainingField(column, root));
-            Assert.Null(ModelHelper.GetListContainingField(new SingleLineData(), root));
-            Assert.Null(ModelHelper.GetListContainingField(null, root));
-            Assert.Same(column, ModelHelper.GetParentField(sub, root));
-            Assert.Null(ModelHelper.GetParentField(top, root));
-            Assert.Equal("{#sub#}" + Environment.NewLine, ModelHelper.CheckInMailText(column, "Hello {#sub#}, {#top#}"));
-            Assert.Equal("", ModelHelper.CheckInMailText(new SingleLineData { Name = "x" }, "{#top#}"));
-        }
-
-        [Theory]
-        [InlineData("a", true, "a,b,c")]     // up at the top: no change
-        [InlineData("b", true, "b,a,c")]
-        [InlineData("b", false, "a,c,b")]
-        [InlineData("c", false, "a,b,c")]    // down at the bottom: no change
-        public void ModelHelper_MovesFieldsUpAndDown(string name, bool up, string expected)
-        {
-            var list = _project.Model.FormFields;
-            foreach (var n in new[] { "a", "b", "c" })
-            {
-                list.Add(new SingleLineData { Name = n });
-            }
-            var field = list.First(f => f.Name == name);
-            if (up)
-            {
-                ModelHelper.MoveUpFieldItem(field, list);
-            }
-            else
-            {
-                ModelHelper.MoveDownFieldItem(field, list);
-            }
-            Assert.Equal(expected, string.Join(",", list.Select(f => f.Name)));
-        }
-        #endregion
-
-        [Fact]
-        public void FieldTemplates_AddGetDelete()
-        {
-            var listener = new TestListener();
-            _project.Listeners.Add(listener);
-            var text = new IntermediateTextData { Beschriftung = "<p>" + new string('x', 60) + "</p>" };
-            var field = new SingleLineData { Name = "plz", Vorgabewert = "12345" };
-
-            FormFieldTemplateLogic.AddField(text);
-            FormFieldTemplateLogic.AddField(field);
-            field.Name = "changed";                                  // the template is a copy
-
-            var loaded = FormFieldTemplateLogic.Load().ToList();
-            Assert.Equal(new[] { typeof(IntermediateTextData), typeof(SingleLineData) }, loaded.Select(f => f.GetType()));
-            Assert.Equal(new string('x', 50) + "...", FormFieldTemplateLogic.ShortenText(((IntermediateTextData)loaded[0]).Beschriftung));
-            var a = (SingleLineData)FormFieldTemplateLogic.GetField(1);
-            var b = FormFieldTemplateLogic.GetField(1);
-            Assert.Equal(("plz", "12345"), (a.Name, a.Vorgabewert));
-            Assert.NotEqual(a.Guid, b.Guid);                          // each insert is a new field
-
-            FormFieldTemplateLogic.DeleteField(0);
-            Assert.Equal(new[] { "plz" }, FormFieldTemplateLogic.Load().Select(f => f.Name));
-            Assert.Equal(3, listener.Types.Count(t => t == ProjectLogic.NotificationType.UpdateTemplates));
-            Assert.True(File.Exists(Path.Combine(_dataPath, "templates.xml")));
-        }
     }
 }

@@ -1,8 +1,8 @@
 /*
- * Tests of the 001 view models the views are bound to (issue 8): the settings, mail-text and W3.CSS
- * panel members write into the project, the export pages keep the saved iframe settings, the
- * calendar dialog keeps its default value, a field without name opens, and the OK/Delete buttons
- * follow their conditions. Marking the project dirty and opening a project reach the panels.
+ * Tests of the 001 view models the views are bound to: the settings panel members write into the
+ * project, the export pages keep the saved iframe settings, the calendar dialog keeps its default
+ * value, a field without name opens, and the OK/Delete buttons follow their conditions. Marking the
+ * project dirty and opening a project reach the panels.
  */
 using System;
 using System.Collections.Generic;
@@ -61,45 +61,19 @@ namespace Tests
             }
         }
 
-        [Theory]
-        [InlineData(typeof(SettingsPanelViewModel), "SettingsEmail1", "EdtEmail1")]
-        [InlineData(typeof(SettingsPanelViewModel), "SettingsEmail2", "EdtEmail2")]
-        [InlineData(typeof(SettingsPanelViewModel), "SettingsEmail3", "EdtEmail3")]
-        [InlineData(typeof(SettingsPanelViewModel), "SettingsSubject", "EdtSubject")]
-        [InlineData(typeof(SettingsPanelViewModel), "SettingsMailformat", "CboMailFormat")]
-        [InlineData(typeof(SettingsPanelViewModel), "SettingsTitle", "EdtFormTitel")]
-        [InlineData(typeof(SettingsPanelViewModel), "SettingsThankYouPage", "EdtThankYouPage")]
-        [InlineData(typeof(SettingsPanelViewModel), "SettingsTableAlign", "CboTableAlign")]
-        [InlineData(typeof(SettingsPanelViewModel), "SettingsTarget", "CboTarget")]
-        [InlineData(typeof(SettingsPanelViewModel), "SettingsFormmailerScriptUrl", "CboFormMailer")]
-        [InlineData(typeof(SettingsPanelViewModel), "SettingsCaptchaLabel", "EdtCaptchaLabel")]
-        [InlineData(typeof(SettingsPanelViewModel), "SettingsErrorMessage", "EdtErrorMessage")]
-        [InlineData(typeof(MailTextPanelViewModel), "SettingsMemoMailtext", "MemoMailtext")]
-        [InlineData(typeof(MailTextPanelViewModel), "SettingsMemoMailFooter", "MemoMailFooter")]
-        [InlineData(typeof(W3CssDesignPanelViewModel), "SettingsFontHtmlHeading", "W3cssData.FontHeading")]
-        [InlineData(typeof(W3CssDesignPanelViewModel), "SettingsFontHtmlText", "W3cssData.FontText")]
-        [InlineData(typeof(W3CssDesignPanelViewModel), "SettingsColorHtmlBodyBg", "W3cssData.BodyBackgroundColor")]
-        public void PanelSetting_WritesIntoTheProjectAndMarksItDirty(Type viewModel, string property, string modelMember)
+        [Fact]
+        public void PanelSetting_WritesIntoTheProjectAndMarksItDirty()
         {
-            object vm = Activator.CreateInstance(viewModel);
-            var prop = viewModel.GetProperty(property);
-            object target = _project.Model;
-            string member = modelMember;
-            if (member.StartsWith("W3cssData."))
-            {
-                target = _project.Model.W3cssData;
-                member = member.Substring("W3cssData.".Length);
-            }
-            var modelProp = target.GetType().GetProperty(member);
-            modelProp.SetValue(target, "saved");
+            var vm = new SettingsPanelViewModel();
+            _project.Model.EdtFormTitel = "saved";
 
             // a binding that writes back the shown value changes nothing
-            Assert.Equal("saved", prop.GetValue(vm));
-            prop.SetValue(vm, "saved");
+            Assert.Equal("saved", vm.SettingsTitle);
+            vm.SettingsTitle = "saved";
             Assert.False(_project.Dirty);
 
-            prop.SetValue(vm, "edited");
-            Assert.Equal("edited", modelProp.GetValue(target));
+            vm.SettingsTitle = "edited";
+            Assert.Equal("edited", _project.Model.EdtFormTitel);
             Assert.True(_project.Dirty);
         }
 

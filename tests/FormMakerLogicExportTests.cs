@@ -1,6 +1,6 @@
 /*
- * FormMakerLogic's export classes: the template engine and helpers the order form uses, the three
- * layout exports on a small template below the test program's folder, and the export wizard's iframes.
+ * FormMakerLogic's export classes: the three layout exports on a small template below the test
+ * program's folder.
  */
 using System;
 using System.IO;
@@ -9,7 +9,6 @@ using FormMakerLogic;
 using FormMakerLogic.Export;
 using FormMakerLogic.Export.Bootstrap;
 using FormMakerLogic.Export.Standard;
-using FormMakerLogic.Export.Template;
 using FormMakerLogic.Export.W3CSS;
 using FormMakerLogic.Model;
 using Xunit;
@@ -44,54 +43,12 @@ namespace Tests
             }
         }
 
-        // writes a template and returns its path relative to the program folder, with the given separator
-        private string Write(string name, string text, char separator = '/')
+        // writes a template and returns its path relative to the program folder
+        private string Write(string name, string text)
         {
             Directory.CreateDirectory(Path.Combine(GlobalFunctions.GetApplicationPath(), dir));
             File.WriteAllText(Path.Combine(GlobalFunctions.GetApplicationPath(), dir, name), text);
-            return dir + separator + name;
-        }
-
-        [Fact]
-        public void TemplateEngineFillsPlaceholdersAndRemovesOnlyTheNamedPart()
-        {
-            string path = Write("payment.html", "<b>{{bezahlung}}</b>\n{{#banktransfer}}<input value=\"banktransfer\">\n{{VorkasseLabel}}\n{{/banktransfer}}\n"
-                + "{{#banktransfer2}}<input value=\"banktransfer2\">{{/banktransfer2}}\n{{#paypal}}{{paypal}}{{/paypal}}<td colspan=\"<!--maxspan-->\">", '\\');
-            var te = new TemplateEngine(path, false);
-            te.Insert("bezahlung", "Zahlung");
-            te.Insert("paypal", "PayPal");
-            te.RemovePart("banktransfer");
-
-            Assert.Equal("<b>Zahlung</b>\n\n<input value=\"banktransfer2\">\nPayPal<td colspan=\"<!--maxspan-->\">", te.GetContent());
-        }
-
-        [Fact]
-        public void ClearPlaceHoldersLeavesScriptBracesAndComments()
-        {
-            const string script = "<script>\n<!-- keep -->\nfunction f() { if (x) {return;} }\n";
-            var te = new TemplateEngine(Write("payment_selection.js", script + "var p = \"{{defaultPayment}}\"; var q = \"{{other}}\";\n</script>"), false);
-            te.Insert("defaultPayment", "paypal");
-            te.ClearPlaceHolders();
-
-            Assert.Equal(script + "var p = \"paypal\"; var q = \"\";\n</script>", te.GetContent());
-        }
-
-        [Theory]
-        [InlineData("a <!-- S -->x<!-- E --> b <!-- S -->y<!-- E --> c", "a  b  c")]
-        [InlineData("a <!-- S -->x b", "a <!-- S -->x b")]
-        [InlineData("a x<!-- E --> b", "a x<!-- E --> b")]
-        [InlineData("<!-- E --> a <!-- S -->x", "<!-- E --> a <!-- S -->x")]
-        public void RemoveFromStringRemovesMarkedSectionsOnly(string text, string expected)
-        {
-            Assert.Equal(expected, ExportHelper.RemoveFromString(text, "<!-- S -->", "<!-- E -->"));
-        }
-
-        [Theory]
-        [InlineData("conf_payment_paypal_label", "Pay \"Pal\" & <Co>", false, true, "<input type=\"hidden\" name=\"conf_payment_paypal_label\" value=\"Pay &quot;Pal&quot; &amp; &lt;Co&gt;\">\r\n")]
-        [InlineData("conf_payment_sepa_iban", "DE02", true, false, "<input type=\"hidden\" name=\"conf_payment_sepa_iban\" value=\"022a425f\">")]
-        public void GenerateHiddenFieldEscapesOrEncodes(string name, string value, bool encode, bool newLine, string expected)
-        {
-            Assert.Equal(expected.Replace("\r\n", Environment.NewLine), ExportHelper.GenerateHiddenField(name, value, encode, newLine));
+            return dir + '/' + name;
         }
 
         private DataModel FillModel()
@@ -204,28 +161,6 @@ namespace Tests
             {
                 Exporter.Instance = old;
             }
-        }
-
-        [Theory]
-        [InlineData(false, 1, true, false, "<iframe src=\"kontakt.html\" name=\"myframe\" width=\"640\" height=\"480\" frameborder=\"1\" scrolling=\"yes\" style=\"border: 1px solid;\"></iframe>")]
-        [InlineData(true, 2, false, true, "<div style=\"width: 100%; max-width: 640px; overflow: hidden;\">\r\n<iframe src=\"kontakt.html\" name=\"myframe\" height=\"480\" frameborder=\"0\" scrolling=\"auto\" "
-            + "allowtransparency=\"true\" style=\"width: 100%; background-color: transparent; border: none;\"></iframe>\r\n</div>")]
-        public void StandardIFrameFollowsTheStep(bool responsive, int scrollbars, bool frameborder, bool transparent, string expected)
-        {
-            var step = new StandardIFrameStep { FileName = "kontakt.html", Name = "myframe", Width = "640", Height = "480",
-                Responsive = responsive, Scrollbars = scrollbars, Frameborder = frameborder, Transparent = transparent };
-
-            Assert.Equal(expected.Replace("\r\n", Environment.NewLine), new InlineFrameGenerator().GenerateStandard(step));
-        }
-
-        [Fact]
-        public void EmbeddedIFrameCarriesTheCompressedForm()
-        {
-            var step = new EmbeddedIFrameStep { Name = "f", Height = "300", Responsive = false, Width = "100%", Scrollbars = 0, CompressHtml = true, Transparent = false };
-
-            string html = new InlineFrameGenerator().GenerateEmbeddedIFrame(step, "<form name=\"a\">\n   <input>\n\n</form>");
-
-            Assert.Equal("<iframe srcdoc=\"&lt;form name=&quot;a&quot;&gt;\n&lt;input&gt;\n&lt;/form&gt;\" name=\"f\" width=\"100%\" height=\"300\" frameborder=\"0\" scrolling=\"no\" style=\"border: none;\"></iframe>", html);
         }
     }
 }

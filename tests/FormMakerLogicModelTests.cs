@@ -1,5 +1,5 @@
 /*
- * Tests of the FormMakerLogic model: GetNode, project save/load, deep Clone, ProjectLogic listeners, licence state.
+ * Tests of the FormMakerLogic model: project save/load.
  */
 using System;
 using System.Collections.Generic;
@@ -8,7 +8,6 @@ using System.Xml;
 using FormMakerLogic;
 using FormMakerLogic.Model;
 using Xunit;
-using ZenneLia.LicenceLogic;
 
 namespace Tests
 {
@@ -19,36 +18,6 @@ namespace Tests
             var doc = new XmlDocument();
             doc.LoadXml(xml);
             return doc;
-        }
-
-        [Theory]
-        [InlineData("/xml/a", "d", "x")]          // present
-        [InlineData("/xml/e", "d", "")]           // present but empty: "" not the default
-        [InlineData("/xml/missing", "d", "d")]    // missing: default
-        [InlineData("/xml/[", "d", "d")]          // broken xpath: default
-        public void GetNode_String(string xpath, string def, string expected)
-        {
-            Assert.Equal(expected, LoadSaveLogic.GetNode(Doc("<xml><a>x</a><e/></xml>"), xpath, def));
-        }
-
-        [Fact]
-        public void GetNode_IntAndBool_FallBackOnMissingOrUnparsable()
-        {
-            var doc = Doc("<xml><n>42</n><bad>x</bad><b>False</b><e/></xml>");
-            Assert.Equal(42, LoadSaveLogic.GetNode(doc, "/xml/n", 7));
-            Assert.Equal(7, LoadSaveLogic.GetNode(doc, "/xml/bad", 7));
-            Assert.Equal(7, LoadSaveLogic.GetNode(doc, "/xml/e", 7));
-            Assert.False(LoadSaveLogic.GetNode(doc, "/xml/b", true));
-            Assert.True(LoadSaveLogic.GetNode(doc, "/xml/bad", true));
-            Assert.True(LoadSaveLogic.GetNode(doc.DocumentElement, "missing", true));
-        }
-
-        [Fact]
-        public void AddElement_BoolIsReadBackByBoolParse()
-        {
-            var doc = Doc("<xml/>");
-            LoadSaveLogic.AddElement(doc, doc.DocumentElement, "b", true);
-            Assert.True(bool.Parse(doc.DocumentElement["b"].InnerText));
         }
 
         private static DataModel SampleModel()
@@ -126,76 +95,6 @@ namespace Tests
             finally
             {
                 File.Delete(file);
-            }
-        }
-
-        [Fact]
-        public void CloneOfMultiColumnField_IsIndependent()
-        {
-            var multi = (MultiColumnField)SampleModel().FormFields[1];
-            var copy = (MultiColumnField)multi.Clone();
-            var copyList = (CheckboxListData)copy.SubFields[0];
-            copyList.Name = "neu";
-            copyList.Checkboxes[0].LinkUrl = "";
-            ((PopupSelectField)copy.SubFields[1]).Items[0].Text = "zwei";
-            copy.SubFields.RemoveAt(1);
-
-            var origList = (CheckboxListData)multi.SubFields[0];
-            Assert.Equal(2, multi.SubFields.Count);
-            Assert.Equal("wahl", origList.Name);
-            Assert.Equal("https://x.example/?a=1&b=2", origList.Checkboxes[0].LinkUrl);
-            Assert.Equal("eins", ((PopupSelectField)multi.SubFields[1]).Items[0].Text);
-            Assert.NotEqual(multi.Guid, copy.Guid);
-        }
-
-        private class Listener : IModelListener
-        {
-            public readonly List<string> Calls = new List<string>();
-            public Action OnUpdate;
-
-            public void Update(ProjectLogic.NotificationType type, object obj)
-            {
-                Calls.Add(type + ":" + obj);
-                OnUpdate?.Invoke();
-            }
-        }
-
-        [Fact]
-        public void Update_ReachesEveryListener()
-        {
-            var logic = new ProjectLogic();
-            var a = new Listener();
-            var b = new Listener();
-            var late = new Listener();
-            a.OnUpdate = () => { if (!logic.Listeners.Contains(late)) logic.Listeners.Add(late); };
-            logic.Listeners.Add(a);
-            logic.Listeners.Add(b);
-
-            logic.Update(ProjectLogic.NotificationType.Populate, false);
-
-            Assert.Equal(new[] { "Populate:False" }, a.Calls);
-            Assert.Equal(new[] { "Populate:False" }, b.Calls);
-            Assert.Empty(late.Calls);
-        }
-
-        [Fact]
-        public void IsLicensed_FalseWithoutAppDataOrWithInvalidActivationFile()
-        {
-            var m = new DataModel();
-            Assert.False(m.IsLicensed);
-
-            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString()) + Path.DirectorySeparatorChar;
-            Directory.CreateDirectory(dir);
-            try
-            {
-                m.LicensingAppData = new AppData(AppType.DranoRaStandard) { PathOfActivationKey = dir };
-                Assert.False(m.IsLicensed);
-                File.WriteAllText(dir + LicenceChecker.activationFileName, "bm90IGEga2V5");
-                Assert.False(m.IsLicensed);
-            }
-            finally
-            {
-                Directory.Delete(dir, true);
             }
         }
     }

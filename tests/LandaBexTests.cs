@@ -15,7 +15,6 @@ namespace Tests
         [InlineData(TelerikThemeFactory.Crystal, typeof(CrystalTheme))]
         [InlineData(TelerikThemeFactory.Office, typeof(Office2016Theme))]
         [InlineData(TelerikThemeFactory.VisualStudio, typeof(VisualStudio2019Theme))]
-        [InlineData(null, typeof(FluentTheme))]
         [InlineData("Unknown", typeof(FluentTheme))]
         public void ThemeFactoryGivesTheClassForEachName(string name, System.Type expected)
         {

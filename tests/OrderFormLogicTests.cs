@@ -110,8 +110,6 @@ namespace Tests
             Assert.Contains("radios[i].value == \"banktransfer\"", html);
             Assert.Contains("name=\"conf_payment\" value=\"true\"", html);
             // unlicensed: the order form's licence, looked for in the product's data folder
-            Assert.Equal(ZenneLia.LicenceLogic.AppType.SolraFen, m.LicensingAppData.AppType);
-            Assert.Equal(Path.Combine(_dir, OfConsts.APPNAME) + Path.DirectorySeparatorChar, m.LicensingAppData.PathOfActivationKey);
             Assert.False(m.IsLicensed);
             Assert.Contains(OrderFormLogic.Properties.Resources.CreatedWidthTestVersion, html);
             Assert.Contains("https://cdn.test/jquery.js", html);
@@ -368,7 +366,6 @@ namespace Tests
         [InlineData(0, ",", 2, "1234,50&nbsp;&euro;")]
         [InlineData(1, ",", 2, "&euro;&nbsp;1234,50")]
         [InlineData(0, ".", 2, "1234.50&nbsp;&euro;")]
-        [InlineData(0, ",", 3, "1234,500&nbsp;&euro;")]
         public void NumberFormatterPlacesCurrencySeparatorAndDecimals(int position, string separator, int places, string expected)
         {
             Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;

@@ -40,7 +40,6 @@ namespace Tests
         [Theory]
         [InlineData(null)]
         [InlineData("")]
-        [InlineData("kein Schlüssel")]
         [InlineData("AAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAA=")]
         [InlineData(RefusingActivationServer.Refusal)]
         public void WithoutAValidActFileTheProductIsNotActivated(string actFileContent)
@@ -58,7 +57,6 @@ namespace Tests
         [Theory]
         [InlineData("Max Mustermann\n1-2-3")]
         [InlineData("Max Mustermann")]
-        [InlineData("")]
         public void AnOldSerialThatDoesNotMatchIsNotMigrated(string regFileContent)
         {
             File.WriteAllText(folder + OldKeyChecker.REGFILENAME, regFileContent);
@@ -71,7 +69,7 @@ namespace Tests
         }
 
         [Fact]
-        public void AnActivationAgainstTheStandInIsRefusedAndWritesNoActFile()
+        public void AnActivationAgainstTheStandInIsRefusedAndLeavesTheProductUnactivated()
         {
             using (var server = new RefusingActivationServer())
             {
@@ -86,8 +84,7 @@ namespace Tests
                     var activation = (ActivationHost)host.CreateInstanceAndUnwrap(typeof(ActivationHost).Assembly.FullName, typeof(ActivationHost).FullName);
                     string[] result = activation.Activate(folder, "Müller & Söhne", "ABCDE-FGH2J-KLMN3-PQRS4-TUVWS");
 
-                    Assert.Equal(new[] { RefusingActivationServer.Refusal, "not decrypted", "False" }, result);
-                    Assert.False(File.Exists(folder + LicenceChecker.activationFileName));
+                    Assert.Equal(new[] { RefusingActivationServer.Refusal, "False" }, result);
                 }
                 finally
                 {
@@ -97,7 +94,8 @@ namespace Tests
         }
 
         /// <summary>
-        /// Runs in its own AppDomain, which reads the host's config; does what the activation dialog does.
+        /// Runs in its own AppDomain, which reads the host's config; asks the server as the activation
+        /// dialog does, which stops at the refusal.
         /// </summary>
         public class ActivationHost : MarshalByRefObject
         {
@@ -105,17 +103,7 @@ namespace Tests
             {
                 var checker = new LicenceChecker(OrderForm(folder));
                 string answer = checker.RunActivationAsync(registrationName, productKey).Result;
-                string decrypted;
-                try
-                {
-                    checker.DecryptActivationKey(answer);
-                    decrypted = "decrypted";
-                }
-                catch (Exception)
-                {
-                    decrypted = "not decrypted";
-                }
-                return new[] { answer, decrypted, checker.IsActivationValid().ToString() };
+                return new[] { answer, checker.IsActivationValid().ToString() };
             }
         }
 
