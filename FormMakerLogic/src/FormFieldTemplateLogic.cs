@@ -27,7 +27,7 @@ namespace FormMakerLogic
         /// </summary>
         public static string ShortenText(string text)
         {
-            string s = string.Join(" ", WebStringUtils.StripHtml(text ?? "").Split(new[] { '\r', '\n' }, System.StringSplitOptions.RemoveEmptyEntries)).Trim();
+            string s = string.Join(" ", WebStringUtils.StripHtml(text).Split(new[] { '\r', '\n' }, System.StringSplitOptions.RemoveEmptyEntries)).Trim();
             return s.Length > SHORT_TEXT_LENGTH ? s.Substring(0, SHORT_TEXT_LENGTH) + "..." : s;
         }
 

@@ -22,15 +22,8 @@ namespace FormMakerLogic
         /// </summary>
         public static string GetNode(XmlNode node, string xpath, string defaultValue)
         {
-            try
-            {
-                XmlNode n = node.SelectSingleNode(xpath);
-                return n == null ? defaultValue : n.InnerText;
-            }
-            catch (Exception)
-            {
-                return defaultValue;
-            }
+            XmlNode n = node.SelectSingleNode(xpath);
+            return n == null ? defaultValue : n.InnerText;
         }
 
         public static int GetNode(XmlNode node, string xpath, int defaultValue)

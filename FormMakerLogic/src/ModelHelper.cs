@@ -22,7 +22,7 @@ namespace FormMakerLogic
             foreach (var f in new[] { field }.Concat(AllFields(field.SubFields)))
             {
                 string placeholder = MailTextPlaceholder.Token(f.Name);
-                if (!string.IsNullOrEmpty(f.Name) && (mailText ?? "").Contains(placeholder))
+                if (!string.IsNullOrEmpty(f.Name) && mailText.Contains(placeholder))
                 {
                     sb.AppendLine(placeholder);
                 }
@@ -35,10 +35,6 @@ namespace FormMakerLogic
         /// </summary>
         public static ObservableCollection<AFormFieldData> GetListContainingField(AFormFieldData field, ObservableCollection<AFormFieldData> root)
         {
-            if (field == null)
-            {
-                return null;
-            }
             if (root.Contains(field))
             {
                 return root;
@@ -91,7 +87,7 @@ namespace FormMakerLogic
         /// </summary>
         public static string CleanNameField(string label)
         {
-            string text = DALogic.Web.WebStringUtils.StripHtml(label ?? "").Trim();
+            string text = DALogic.Web.WebStringUtils.StripHtml(label).Trim();
             var sb = new StringBuilder();
             foreach (char c in text)
             {

@@ -10,12 +10,12 @@ namespace DALogic.Text
     {
         public static void SaveFileUTF8(string fileName, string content)
         {
-            File.WriteAllText(fileName, content ?? "", new UTF8Encoding(false));
+            File.WriteAllText(fileName, content, new UTF8Encoding(false));
         }
 
         public static void SaveFileISO(string fileName, string content)
         {
-            File.WriteAllText(fileName, content ?? "", Encoding.GetEncoding("iso-8859-1"));
+            File.WriteAllText(fileName, content, Encoding.GetEncoding("iso-8859-1"));
         }
     }
 }

@@ -16,10 +16,6 @@ namespace DALogic.Web
         /// </summary>
         public static string ConvertCurrencyToHtml(string s)
         {
-            if (s == null)
-            {
-                return "";
-            }
             return s.Replace("€", "&euro;").Replace("£", "&pound;").Replace("¥", "&yen;").Replace("¢", "&cent;");
         }
 
@@ -28,10 +24,6 @@ namespace DALogic.Web
         /// </summary>
         public static string EscapeHtml(string s)
         {
-            if (s == null)
-            {
-                return "";
-            }
             return s.Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;").Replace("\"", "&quot;").Replace("'", "&#39;");
         }
 
@@ -45,10 +37,6 @@ namespace DALogic.Web
         /// </summary>
         public static string StripHtml(string html)
         {
-            if (html == null)
-            {
-                return "";
-            }
             return WebUtility.HtmlDecode(Regex.Replace(html, "<[^>]*>", ""));
         }
     }

@@ -28,10 +28,6 @@ namespace FormMakerLogic.Export
         /// </summary>
         public static string CRLF2BR(string text)
         {
-            if (text == null)
-            {
-                return "";
-            }
             return text.Replace("\r\n", "<br>").Replace("\n", "<br>");
         }
 
@@ -96,7 +92,7 @@ namespace FormMakerLogic.Export
         /// </summary>
         internal static string EscapeAttribute(string value)
         {
-            return (value ?? "").Replace("&", "&amp;").Replace("\"", "&quot;").Replace("<", "&lt;").Replace(">", "&gt;");
+            return value.Replace("&", "&amp;").Replace("\"", "&quot;").Replace("<", "&lt;").Replace(">", "&gt;");
         }
     
         /// <summary>

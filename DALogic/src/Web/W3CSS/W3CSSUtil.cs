@@ -23,7 +23,7 @@ namespace DALogic.Web.W3CSS
 
         public string GetHtmlColorFromString(string colorSetting)
         {
-            string s = (colorSetting ?? "").Trim().ToLowerInvariant();
+            string s = colorSetting.Trim().ToLowerInvariant();
             if (s.StartsWith("w3-"))
             {
                 s = s.Substring(3);

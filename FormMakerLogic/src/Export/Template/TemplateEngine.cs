@@ -23,7 +23,7 @@ namespace FormMakerLogic.Export.Template
 
         public void Insert(string key, string value)
         {
-            _content = _content.Replace("{{" + key + "}}", value ?? "");
+            _content = _content.Replace("{{" + key + "}}", value);
         }
 
         public void RemovePart(string partName)

@@ -13,7 +13,7 @@ namespace FormMakerLogic.Model.Codegeneration
 
         public string EncodeString(string plain)
         {
-            byte[] data = Encoding.UTF8.GetBytes(plain ?? "");
+            byte[] data = Encoding.UTF8.GetBytes(plain);
             byte[] key = Encoding.UTF8.GetBytes(KEY);
             var sb = new StringBuilder(data.Length * 2);
             for (int i = 0; i < data.Length; i++)
