@@ -1,7 +1,7 @@
 /*
  * Stand-in for ICSharpCode.AvalonEdit (not served here). It holds only the members 001's views use:
  * TextEditor shows its text in a plain TextBox (no colouring, no line numbers), Document.Text is that
- * text, and HighlightingManager hands out named definitions that colour nothing.
+ * text, and HighlightingManager hands out definitions that colour nothing.
  */
 using System.Windows;
 using System.Windows.Controls;
@@ -84,7 +84,6 @@ namespace ICSharpCode.AvalonEdit.Highlighting
 {
     public interface IHighlightingDefinition
     {
-        string Name { get; }
     }
 
     public class HighlightingManager
@@ -93,12 +92,11 @@ namespace ICSharpCode.AvalonEdit.Highlighting
 
         public IHighlightingDefinition GetDefinition(string name)
         {
-            return new Definition { Name = name };
+            return new Definition();
         }
 
         private class Definition : IHighlightingDefinition
         {
-            public string Name { get; set; }
         }
     }
 }

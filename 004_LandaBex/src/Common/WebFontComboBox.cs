@@ -13,12 +13,9 @@ namespace LandaBex.Common
 		public WebFont(string name)
 		{
 			Name = name;
-			FontFamilyName = name;
 		}
 
 		public string Name { get; }
-
-		public string FontFamilyName { get; }
 
 		public override string ToString()
 		{
@@ -48,7 +45,7 @@ namespace LandaBex.Common
 
 			var text = new FrameworkElementFactory(typeof(TextBlock));
 			text.SetBinding(TextBlock.TextProperty, new Binding("Name"));
-			text.SetBinding(TextBlock.FontFamilyProperty, new Binding("FontFamilyName"));
+			text.SetBinding(TextBlock.FontFamilyProperty, new Binding("Name"));
 			ItemTemplate = new DataTemplate { VisualTree = text };
 		}
 

@@ -19,19 +19,17 @@ namespace OrderFormLogic.Properties
             }
         }
 
-        public static System.Globalization.CultureInfo Culture { get; set; }
-
-        public static string AppName => ResourceManager.GetString("AppName", Culture);
-        public static string CreatedWidthTestVersion => ResourceManager.GetString("CreatedWidthTestVersion", Culture);
-        public static string edtPayment => ResourceManager.GetString("edtPayment", Culture);
-        public static string edtPrepayment => ResourceManager.GetString("edtPrepayment", Culture);
-        public static string edtPrepaymentLabel => ResourceManager.GetString("edtPrepaymentLabel", Culture);
-        public static string edtDebit => ResourceManager.GetString("edtDebit", Culture);
-        public static string edtDebitLabel => ResourceManager.GetString("edtDebitLabel", Culture);
-        public static string edtAccountHolder => ResourceManager.GetString("edtAccountHolder", Culture);
-        public static string edtIban => ResourceManager.GetString("edtIban", Culture);
-        public static string edtBic => ResourceManager.GetString("edtBic", Culture);
-        public static string edtPaypal => ResourceManager.GetString("edtPaypal", Culture);
-        public static string edtPaypalLabel => ResourceManager.GetString("edtPaypalLabel", Culture);
+        public static string AppName => ResourceManager.GetString("AppName");
+        public static string CreatedWidthTestVersion => ResourceManager.GetString("CreatedWidthTestVersion");
+        public static string edtPayment => ResourceManager.GetString("edtPayment");
+        public static string edtPrepayment => ResourceManager.GetString("edtPrepayment");
+        public static string edtPrepaymentLabel => ResourceManager.GetString("edtPrepaymentLabel");
+        public static string edtDebit => ResourceManager.GetString("edtDebit");
+        public static string edtDebitLabel => ResourceManager.GetString("edtDebitLabel");
+        public static string edtAccountHolder => ResourceManager.GetString("edtAccountHolder");
+        public static string edtIban => ResourceManager.GetString("edtIban");
+        public static string edtBic => ResourceManager.GetString("edtBic");
+        public static string edtPaypal => ResourceManager.GetString("edtPaypal");
+        public static string edtPaypalLabel => ResourceManager.GetString("edtPaypalLabel");
     }
 }

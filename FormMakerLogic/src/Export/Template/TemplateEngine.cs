@@ -14,11 +14,11 @@ namespace FormMakerLogic.Export.Template
         private string _content;
 
         /// <summary>
-        /// absolutePath false: templatePath is relative to the program folder (\ or / as separator).
+        /// templatePath is relative to the program folder (\ or / as separator); every caller passes absolutePath false.
         /// </summary>
         public TemplateEngine(string templatePath, bool absolutePath)
         {
-            _content = absolutePath ? System.IO.File.ReadAllText(templatePath) : ExportHelper.OpenTextFileFromAppPath(templatePath);
+            _content = ExportHelper.OpenTextFileFromAppPath(templatePath);
         }
 
         public void Insert(string key, string value)
