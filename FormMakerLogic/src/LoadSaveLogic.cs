@@ -80,12 +80,14 @@ namespace FormMakerLogic
             XmlDocument doc = new XmlDocument();
             XmlElement root = doc.CreateElement("xml");
             doc.AppendChild(root);
-            SaveStandardToXml(model, doc.CreateElement("FileContent"), doc, root);
+            XmlElement fileContent = doc.CreateElement("FileContent");
+            SaveStandardToXml(model, fileContent, doc, root);
+            AddElement(doc, fileContent, "edtFormTitel", model.EdtFormTitel);
             doc.Save(fileName);
         }
 
         /// <summary>
-        /// Writes the generic model into fileContent and appends fileContent to root.
+        /// Writes the generic model, the title aside, into fileContent and appends fileContent to root.
         /// </summary>
         protected void SaveStandardToXml(DataModel model, XmlElement fileContent, XmlDocument doc, XmlElement root)
         {
@@ -156,9 +158,10 @@ namespace FormMakerLogic
                     continue;
                 }
                 object v = p.GetValue(o, null);
-                if (v is string s && writable)
+                // the title is written once, by Save or by OfLoadSaveLogic
+                if (v is string s && writable && p.Name != nameof(DataModel.EdtFormTitel))
                 {
-                    AddElement(doc, parent, ElementName(p), s);
+                    AddElement(doc, parent, p.Name, s);
                 }
                 else if (v is int i && writable)
                 {
