@@ -1,3 +1,4 @@
+using FormMakerLogic.Export;
 using OrderFormLogic.Model;
 using OrderFormLogic.Model.Options;
 using OrderFormLogic.Properties;
@@ -41,7 +42,7 @@ namespace OrderFormLogic.Export.Standard
 
             str = str + "    </div></td>" + Environment.NewLine;
             str = str + "    <td width=\"49%\" class=\"my\"><strong>" + _itemField.Name + "<br>" + Environment.NewLine;
-            str = str + "    </strong>" + StringFormatter.ConvertStringToHtml(_itemField.Beschreibung);
+            str = str + "    </strong>" + ExportHelper.CRLF2BR(_itemField.Beschreibung);
 
             if (!string.IsNullOrWhiteSpace(_itemField.Image.Base64 ))
             {
