@@ -17,7 +17,7 @@ namespace Tests
         }
 
         [Theory]
-        [InlineData("A & B <i>'€ £'</i>", "A &amp; B &lt;i&gt;&#39;€ £&#39;&lt;/i&gt;")]
+        [InlineData("A & \"B\" <i>'€'</i>", "A &amp; &quot;B&quot; &lt;i&gt;'€'&lt;/i&gt;")]
         public void EscapeHtml_EscapesQuotesAndAmpersands(string text, string expected)
         {
             Assert.Equal(expected, WebStringUtils.EscapeHtml(text));

@@ -20,11 +20,11 @@ namespace DALogic.Web
         }
 
         /// <summary>
-        /// Escapes &amp; &lt; &gt; " and ' for HTML text, attributes and JS strings in quotes.
+        /// Escapes &amp; &lt; &gt; and " for HTML text, attribute values and JS strings in double quotes.
         /// </summary>
         public static string EscapeHtml(string s)
         {
-            return s.Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;").Replace("\"", "&quot;").Replace("'", "&#39;");
+            return s.Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;").Replace("\"", "&quot;");
         }
 
         public static string Utf8Base64EncodeForHiddenField(string s)

@@ -47,8 +47,8 @@ namespace FormMakerLogic.Export
                 html = ExportHelper.OpenTextFileFromAppPath(templateFile);
             }
             html = html.Replace("<!-- FORMFIELDS -->", GenerateFormFields());
-            html = html.Replace("<!-- FORMACTION -->\"", ExportHelper.EscapeAttribute(_m.CboFormMailer) + "\" target=\"" + ExportHelper.EscapeAttribute(_m.CboTarget) + "\"");
-            html = html.Replace("<!-- FORMACTION -->", ExportHelper.EscapeAttribute(_m.CboFormMailer));
+            html = html.Replace("<!-- FORMACTION -->\"", WebStringUtils.EscapeHtml(_m.CboFormMailer) + "\" target=\"" + WebStringUtils.EscapeHtml(_m.CboTarget) + "\"");
+            html = html.Replace("<!-- FORMACTION -->", WebStringUtils.EscapeHtml(_m.CboFormMailer));
             html = html.Replace("<!-- FORMTITLE -->", _m.EdtFormTitel);
             html = html.Replace("<!-- CHARSET -->", _m.Encoding);
             html = html.Replace("<!-- FORMCSS -->", GenerateCSS());

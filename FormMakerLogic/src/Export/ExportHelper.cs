@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using DALogic;
+using DALogic.Web;
 using FormMakerLogic.Model;
 using FormMakerLogic.Model.Codegeneration;
 
@@ -37,7 +38,7 @@ namespace FormMakerLogic.Export
         /// </summary>
         public static string GenerateHiddenField(string name, string value, bool encode, bool newLine)
         {
-            string v = encode ? new XORCoder().EncodeString(value) : EscapeAttribute(value);
+            string v = encode ? new XORCoder().EncodeString(value) : WebStringUtils.EscapeHtml(value);
             return "<input type=\"hidden\" name=\"" + name + "\" value=\"" + v + "\">" + (newLine ? Environment.NewLine : "");
         }
 
@@ -88,20 +89,12 @@ namespace FormMakerLogic.Export
         }
 
         /// <summary>
-        /// Text for an HTML attribute value in double quotes.
-        /// </summary>
-        internal static string EscapeAttribute(string value)
-        {
-            return value.Replace("&", "&amp;").Replace("\"", "&quot;").Replace("<", "&lt;").Replace(">", "&gt;");
-        }
-    
-        /// <summary>
         /// A CSS size: "640" is meant in pixels, "100%" stays as written.
         /// </summary>
         internal static string CssSize(string size)
         {
             size = (size ?? "").Trim();
-            return size != "" && size.All(char.IsDigit) ? size + "px" : EscapeAttribute(size);
+            return size != "" && size.All(char.IsDigit) ? size + "px" : WebStringUtils.EscapeHtml(size);
         }
     }
 }

@@ -6,6 +6,7 @@
  */
 using System;
 using System.Linq;
+using DALogic.Web;
 using FormMakerLogic.Model;
 
 namespace FormMakerLogic.Export
@@ -14,7 +15,7 @@ namespace FormMakerLogic.Export
     {
         public string GenerateStandard(StandardIFrameStep step)
         {
-            return Generate("src=\"" + ExportHelper.EscapeAttribute(step.FileName) + "\"", step.Name, step.Width, step.Height,
+            return Generate("src=\"" + WebStringUtils.EscapeHtml(step.FileName) + "\"", step.Name, step.Width, step.Height,
                 step.Frameborder, step.Scrollbars, step.Transparent, step.Responsive);
         }
 
@@ -25,7 +26,7 @@ namespace FormMakerLogic.Export
                 // line breaks stay: scripts may hold line comments
                 html = string.Join("\n", (html ?? "").Split('\n').Select(l => l.Trim()).Where(l => l != ""));
             }
-            return Generate("srcdoc=\"" + ExportHelper.EscapeAttribute(html) + "\"", step.Name, step.Width, step.Height,
+            return Generate("srcdoc=\"" + WebStringUtils.EscapeHtml(html) + "\"", step.Name, step.Width, step.Height,
                 step.Frameborder, step.Scrollbars, step.Transparent, step.Responsive);
         }
 
@@ -33,9 +34,9 @@ namespace FormMakerLogic.Export
         {
             string scrolling = scrollbars == 1 ? "yes" : scrollbars == 2 ? "auto" : "no";
             string style = (responsive ? "width: 100%; " : "") + (transparent ? "background-color: transparent; " : "") + "border: " + (frameborder ? "1px solid" : "none") + ";";
-            string iframe = "<iframe " + source + " name=\"" + ExportHelper.EscapeAttribute(name) + "\""
-                + (responsive ? "" : " width=\"" + ExportHelper.EscapeAttribute(width) + "\"")
-                + " height=\"" + ExportHelper.EscapeAttribute(height) + "\" frameborder=\"" + (frameborder ? "1" : "0") + "\" scrolling=\"" + scrolling + "\""
+            string iframe = "<iframe " + source + " name=\"" + WebStringUtils.EscapeHtml(name) + "\""
+                + (responsive ? "" : " width=\"" + WebStringUtils.EscapeHtml(width) + "\"")
+                + " height=\"" + WebStringUtils.EscapeHtml(height) + "\" frameborder=\"" + (frameborder ? "1" : "0") + "\" scrolling=\"" + scrolling + "\""
                 + (transparent ? " allowtransparency=\"true\"" : "") + " style=\"" + style + "\"></iframe>";
             if (responsive)
             {

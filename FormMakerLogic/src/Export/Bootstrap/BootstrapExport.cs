@@ -6,6 +6,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
+using DALogic.Web;
 using FormMakerLogic.Export.FieldGenerators;
 using FormMakerLogic.Model;
 
@@ -40,7 +41,7 @@ namespace FormMakerLogic.Export.Bootstrap
             var sb = new StringBuilder("\t<div class=\"form-group row\">" + Environment.NewLine);
             foreach (AFormFieldData field in fields)
             {
-                string label = "<label for=\"" + ExportHelper.EscapeAttribute(field.Name) + "\">" + _generator.GenerateLabel(field) + "</label>";
+                string label = "<label for=\"" + WebStringUtils.EscapeHtml(field.Name) + "\">" + _generator.GenerateLabel(field) + "</label>";
                 if (FieldGenerator.IsFullWidth(field))
                 {
                     label = "";

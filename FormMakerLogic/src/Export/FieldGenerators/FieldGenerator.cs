@@ -216,7 +216,7 @@ namespace FormMakerLogic.Export.FieldGenerators
 
         private static string Esc(string value)
         {
-            return ExportHelper.EscapeAttribute(value);
+            return DALogic.Web.WebStringUtils.EscapeHtml(value);
         }
     }
 }

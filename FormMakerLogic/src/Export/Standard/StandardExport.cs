@@ -7,6 +7,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
+using DALogic.Web;
 using FormMakerLogic.Export.FieldGenerators;
 using FormMakerLogic.Model;
 
@@ -38,7 +39,7 @@ namespace FormMakerLogic.Export.Standard
                 else
                 {
                     span += 1;
-                    sb.Append("\t\t<td class=\"label\"><label for=\"" + ExportHelper.EscapeAttribute(field.Name) + "\">" + _generator.GenerateLabel(field) + "</label></td>" + Environment.NewLine);
+                    sb.Append("\t\t<td class=\"label\"><label for=\"" + WebStringUtils.EscapeHtml(field.Name) + "\">" + _generator.GenerateLabel(field) + "</label></td>" + Environment.NewLine);
                 }
                 sb.Append("\t\t<td" + (span > 1 ? " colspan=\"" + span + "\"" : "") + ">" + _generator.GenerateControl(field) + "</td>" + Environment.NewLine);
             }

@@ -7,6 +7,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
+using DALogic.Web;
 using DALogic.Web.W3CSS;
 using FormMakerLogic.Export.FieldGenerators;
 using FormMakerLogic.Model;
@@ -29,7 +30,7 @@ namespace FormMakerLogic.Export.W3CSS
             var sb = new StringBuilder();
             foreach (AFormFieldData field in fields)
             {
-                string section = "<div class=\"w3-section\">" + (FieldGenerator.IsFullWidth(field) ? "" : "<label for=\"" + ExportHelper.EscapeAttribute(field.Name) + "\">"
+                string section = "<div class=\"w3-section\">" + (FieldGenerator.IsFullWidth(field) ? "" : "<label for=\"" + WebStringUtils.EscapeHtml(field.Name) + "\">"
                     + _generator.GenerateLabel(field) + "</label>") + _generator.GenerateControl(field) + "</div>";
                 sb.Append(fields.Count == 1 ? "\t" + section : "\t\t<div class=\"w3-col m" + (12 / fields.Count) + "\">" + section + "</div>");
                 sb.Append(Environment.NewLine);
