@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Xml;
+using FormMakerLogic.TemplatesLogic;
 
 namespace FormMakerLogic
 {
@@ -20,13 +21,7 @@ namespace FormMakerLogic
         /// </summary>
         public static IEnumerable<string> Get()
         {
-            if (!File.Exists(FilePath))
-            {
-                return new List<string>();
-            }
-            XmlDocument doc = new XmlDocument();
-            doc.Load(FilePath);
-            return doc.SelectNodes("/xml/Formmailer").Cast<XmlNode>().Select(n => n.InnerText).ToList();
+            return FieldListFile.LoadNodes(FilePath, "/xml/Formmailer").Select(n => n.InnerText).ToList();
         }
 
         public static void Set(List<string> urls)

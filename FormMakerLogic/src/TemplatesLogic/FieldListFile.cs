@@ -1,6 +1,6 @@
 /*
  * Reads and writes a list of form fields as an XML file:
- * <xml><Templates>fields as LoadSaveLogic writes them</Templates></xml>.
+ * <xml><Templates>fields as LoadSaveLogic writes them</Templates></xml>. LoadNodes reads any such list file.
  */
 using System.Collections.Generic;
 using System.IO;
@@ -17,14 +17,21 @@ namespace FormMakerLogic.TemplatesLogic
         /// </summary>
         public static List<AFormFieldData> Load(string path)
         {
+            return LoadNodes(path, "/xml/Templates/*").Select(LoadSaveLogic.LoadFormField).Where(f => f != null).ToList();
+        }
+
+        /// <summary>
+        /// The nodes at xpath in the XML file; none when the file does not exist.
+        /// </summary>
+        public static IEnumerable<XmlNode> LoadNodes(string path, string xpath)
+        {
             if (!File.Exists(path))
             {
-                return new List<AFormFieldData>();
+                return new List<XmlNode>();
             }
             XmlDocument doc = new XmlDocument();
             doc.Load(path);
-            return doc.SelectNodes("/xml/Templates/*").Cast<XmlNode>()
-                .Select(LoadSaveLogic.LoadFormField).Where(f => f != null).ToList();
+            return doc.SelectNodes(xpath).Cast<XmlNode>();
         }
 
         public static void Save(string path, IEnumerable<AFormFieldData> fields)
