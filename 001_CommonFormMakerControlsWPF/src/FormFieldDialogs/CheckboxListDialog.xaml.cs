@@ -1,6 +1,3 @@
-/*
- * Dialog for a checkbox list (CheckboxListData). Each checkbox is created and edited in a CheckBoxDialog.
- */
 using LandaBex.Logic;
 using System.Windows;
 using CommonFormMakerControlsWPF.ViewModels.FormFieldsDialogs;
@@ -9,6 +6,9 @@ using DACommWPF=CommonFormMakerControlsWPF.Properties.Resources;
 
 namespace CommonFormMakerControlsWPF.FormFieldDialogs
 {
+    /// <summary>
+    ///     Interaction logic for CheckboxListDialog.xaml
+    /// </summary>
     public partial class CheckboxListDialog : ICheckboxListDialogService
     {
         public CheckboxListDialog()

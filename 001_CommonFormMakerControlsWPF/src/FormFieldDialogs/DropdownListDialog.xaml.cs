@@ -1,10 +1,10 @@
-/*
- * Dialog for a drop-down list (DropDownData): one entry per line.
- */
 using LandaBex.Logic;
 
 namespace CommonFormMakerControlsWPF.FormFieldDialogs
 {
+    /// <summary>
+    ///     Interaction logic for DropdownListDialog.xaml
+    /// </summary>
     public partial class DropdownListDialog
     {
         public DropdownListDialog()

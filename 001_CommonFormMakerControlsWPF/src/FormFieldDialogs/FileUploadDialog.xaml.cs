@@ -1,10 +1,10 @@
-/*
- * Dialog for a file upload field (FileUploadData): allowed file extensions, one per row.
- */
 using LandaBex.Logic;
 
 namespace CommonFormMakerControlsWPF.FormFieldDialogs
 {
+    /// <summary>
+    ///     Interaction logic for FileUploadDialog.xaml
+    /// </summary>
     public partial class FileUploadDialog
     {
         public FileUploadDialog()

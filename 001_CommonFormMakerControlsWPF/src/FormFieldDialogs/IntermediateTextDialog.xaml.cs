@@ -1,11 +1,11 @@
-/*
- * Dialog for an intermediate text (IntermediateTextData): the text (HTML allowed) is held by the text box.
- */
 using LandaBex.Logic;
 using CommonFormMakerControlsWPF.ViewModels.FormFieldsDialogs;
 
 namespace CommonFormMakerControlsWPF.FormFieldDialogs
 {
+    /// <summary>
+    ///     Interaction logic for IntermediateTextDialog.xaml
+    /// </summary>
     public partial class IntermediateTextDialog : IInterMediateTextDialogService
     {
         public IntermediateTextDialog()

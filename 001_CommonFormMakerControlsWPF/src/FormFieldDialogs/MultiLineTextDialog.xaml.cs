@@ -1,10 +1,10 @@
-/*
- * Dialog for a multi-line text field (MultiLineData); the width is offered for the classic form only.
- */
 using LandaBex.Logic;
 
 namespace CommonFormMakerControlsWPF.FormFieldDialogs
 {
+    /// <summary>
+    ///     Interaction logic for MultiLineTextDialog.xaml
+    /// </summary>
     public partial class MultiLineTextDialog
     {
         public MultiLineTextDialog()

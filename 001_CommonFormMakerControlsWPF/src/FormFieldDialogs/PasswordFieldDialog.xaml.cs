@@ -1,10 +1,10 @@
-/*
- * Dialog for a password field (PasswordData).
- */
 using LandaBex.Logic;
 
 namespace CommonFormMakerControlsWPF.FormFieldDialogs
 {
+    /// <summary>
+    ///     Interaction logic for PasswordFieldDialog.xaml
+    /// </summary>
     public partial class PasswordFieldDialog
     {
         public PasswordFieldDialog()

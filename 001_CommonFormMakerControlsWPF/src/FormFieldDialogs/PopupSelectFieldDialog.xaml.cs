@@ -1,6 +1,3 @@
-/*
- * Dialog for a popup selection field (PopupSelectField). Each entry is created and edited in a PopupSelectItemDialog.
- */
 using LandaBex.Logic;
 using System.Windows;
 using CommonFormMakerControlsWPF.ViewModels.FormFieldsDialogs;
@@ -9,6 +6,9 @@ using DACommWPF=CommonFormMakerControlsWPF.Properties.Resources;
 
 namespace CommonFormMakerControlsWPF.FormFieldDialogs
 {
+    /// <summary>
+    ///     Interaction logic for PopupSelectFieldDialog.xaml
+    /// </summary>
     public partial class PopupSelectFieldDialog : IPopupSelectFieldDialogService
     {
         public PopupSelectFieldDialog()

@@ -1,6 +1,3 @@
-/*
- * Dialog for one entry of a popup selection field (PopupSelectItem): text, preselected, always selected.
- */
 using System.Windows;
 using CommonFormMakerControlsWPF.ViewModels.FormFieldsDialogs;
 using LandaBex.Logic;
@@ -8,6 +5,9 @@ using DACommWPF=CommonFormMakerControlsWPF.Properties.Resources;
 
 namespace CommonFormMakerControlsWPF.FormFieldDialogs
 {
+    /// <summary>
+    ///     Interaction logic for PopupSelectItemDialog.xaml
+    /// </summary>
     public partial class PopupSelectItemDialog : IPopupSelectionItemDialogService
     {
         public PopupSelectItemDialog()

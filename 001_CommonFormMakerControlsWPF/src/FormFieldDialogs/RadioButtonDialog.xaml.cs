@@ -1,10 +1,10 @@
-/*
- * Dialog for a group of radio buttons (RadioButtonData): one entry per line.
- */
 using LandaBex.Logic;
 
 namespace CommonFormMakerControlsWPF.FormFieldDialogs
 {
+    /// <summary>
+    ///     Interaction logic for RadioButtonDialog.xaml
+    /// </summary>
     public partial class RadioButtonDialog
     {
         public RadioButtonDialog()

@@ -1,10 +1,10 @@
-/*
- * Dialog for a signature field (SignatureFieldData).
- */
 using LandaBex.Logic;
 
 namespace CommonFormMakerControlsWPF.FormFieldDialogs
 {
+    /// <summary>
+    ///     Interaction logic for SignatureDialog.xaml
+    /// </summary>
     public partial class SignatureDialog
     {
         public SignatureDialog()

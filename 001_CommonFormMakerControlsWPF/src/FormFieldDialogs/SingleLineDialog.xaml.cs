@@ -1,10 +1,10 @@
-/*
- * Dialog for a single-line text field (SingleLineData).
- */
 using LandaBex.Logic;
 
 namespace CommonFormMakerControlsWPF.FormFieldDialogs
 {
+    /// <summary>
+    ///     Interaction logic for SingleLineDialog.xaml
+    /// </summary>
     public partial class SingleLineDialog
     {
         public SingleLineDialog()

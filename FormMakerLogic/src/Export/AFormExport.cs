@@ -4,7 +4,7 @@
  * program), fills the generic markers below, runs every export strategy over the page and returns it.
  * Other markers (the order form's, DAFORM, the script links) are left for the caller.
  *
- * Generic markers (exact strings, each may occur more than once; see also notes/markers.md):
+ * Generic markers (exact strings, each may occur more than once):
  *   <!-- FORMFIELDS -->  the form fields of DataModel.FormFields in the layout's HTML (classic: table rows)
  *   <!-- FORMACTION -->  the formmailer URL (DataModel.CboFormMailer), for action="..."; the form's target
  *                        (CboTarget) follows the closing quote
