@@ -148,30 +148,17 @@ namespace FormMakerLogic.Export.FieldGenerators
             string font = "font-family: " + m.CalendarDesign_cboFont + "; font-size: " + m.CalendarDesign_edtFontSize + "pt; color: #" + m.CalendarDesign_edtTextColor
                 + "; border: " + m.CalendarDesign_edtBorderSize + "px " + m.CalendarDesign_edtBorderType + " #" + m.CalendarDesign_edtBorderColor + ";";
             string dp = "#ui-datepicker-div";
-            DateTimeFormatInfo f = DateNames(m.CalendarLanguage == "" ? AppSettings.Lang : m.CalendarLanguage);
-            int format = m.CalendarDesign_cboDateFormat >= 0 && m.CalendarDesign_cboDateFormat < DateFormats.Length ? m.CalendarDesign_cboDateFormat : 0;
+            // month and day names of the chosen language, else of the program's
+            DateTimeFormatInfo f = m.CalendarLanguage == "" ? CultureInfo.CurrentUICulture.DateTimeFormat : CultureInfo.GetCultureInfo(m.CalendarLanguage).DateTimeFormat;
             return "<input type=\"text\"" + common + Opt("value", k.Vorgabewert) + Opt("size", k.Groesse) + " autocomplete=\"off\" style=\"" + font + "\">" + Environment.NewLine
                 + "<style>" + dp + " { " + font + " background: #" + m.CalendarDesign_edtBGColorCal + "; }" + Environment.NewLine
                 + dp + " .ui-datepicker-header, " + dp + " th { background: #" + m.CalendarDesign_edtBGColorHeader + "; color: #" + m.CalendarDesign_edtTextColorHeader + "; }" + Environment.NewLine
                 + dp + " td a:not(.ui-state-hover):not(.ui-state-active):not(.ui-state-highlight) { background: #" + m.CalendarDesign_edtBGColorDay + "; color: #" + m.CalendarDesign_edtTextColor + "; }" + Environment.NewLine
                 + dp + " td.ui-state-disabled span { background: #" + m.CalenderDesignDisabledDayBackgroundColor + "; color: #" + m.CalenderDesignDisabledDayColor + "; }</style>" + Environment.NewLine
-                + "<script>$(function () { $('#" + name + "').datepicker({ dateFormat: '" + DateFormats[format] + "', changeYear: true, yearRange: '" + k.StartYear + ":" + k.EndYear
+                + "<script>$(function () { $('#" + name + "').datepicker({ dateFormat: '" + DateFormats[m.CalendarDesign_cboDateFormat] + "', changeYear: true, yearRange: '" + k.StartYear + ":" + k.EndYear
                 + "', minDate: new Date(" + k.StartYear + ", 0, 1), maxDate: new Date(" + k.EndYear + ", 11, 31), firstDay: " + (int)f.FirstDayOfWeek + "," + Environment.NewLine
                 + "monthNames: " + Js(f.MonthNames.Take(12)) + ", monthNamesShort: " + Js(f.AbbreviatedMonthNames.Take(12)) + "," + Environment.NewLine
                 + "dayNames: " + Js(f.DayNames) + ", dayNamesShort: " + Js(f.AbbreviatedDayNames) + ", dayNamesMin: " + Js(f.ShortestDayNames) + " }); });</script>";
-        }
-
-        // month and day names of the language; an unknown language gets the invariant (English) ones
-        private static DateTimeFormatInfo DateNames(string lang)
-        {
-            try
-            {
-                return CultureInfo.GetCultureInfo(lang).DateTimeFormat;
-            }
-            catch (CultureNotFoundException)
-            {
-                return CultureInfo.InvariantCulture.DateTimeFormat;
-            }
         }
 
         private static string Js(IEnumerable<string> names)
