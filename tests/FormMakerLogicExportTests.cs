@@ -58,6 +58,7 @@ namespace Tests
             m.EdtFormTitel = "Kontakt";
             m.CboFormMailer = "http://localhost/formmail.php?a=1&b=2";
             m.MemoTextEnde = "Danke";
+            m.BootstrapData.ResponsiveOptimization = 2;
             m.FormFields.Add(new SingleLineData { Name = "mail", Beschriftung = "E-Mail", Pflicht = true, Pflichttyp = 1 });
             m.FormFields.Add(new DropDownData { Name = "land", Beschriftung = "Land", Felder = "DE\r\nAT\r\nCH", Vorgabewert = "AT" });
             m.FormFields.Add(new CheckboxData { Name = "agb", Beschriftung = "AGB gelesen", Vorgabewert = "ja" });
@@ -66,7 +67,7 @@ namespace Tests
 
         [Theory]
         [InlineData(0, false, "<td class=\"label\"><label for=\"mail\">E-Mail</label></td>")]
-        [InlineData(1, false, "<label class=\"col-sm-3 col-form-label\" for=\"mail\">E-Mail</label>")]
+        [InlineData(1, false, "<label class=\"col-lg-3 col-form-label\" for=\"mail\">E-Mail</label>")]
         [InlineData(2, false, "class=\"w3-input w3-border w3-light-grey\" required")]
         [InlineData(0, true, "<td class=\"label\">")]
         [InlineData(1, true, "class=\"form-control\"")]
@@ -138,6 +139,42 @@ namespace Tests
             Assert.Contains(".ui-datepicker-header, #ui-datepicker-div th { background: #112233;", html);
             Assert.Contains("$('#datum').datepicker({ dateFormat: 'dd.mm.y', changeYear: true, yearRange: '2020:2030'", html);
             Assert.Contains("monthNames: [\"Januar\", \"Februar\", \"März\"", html);
+        }
+
+        [Fact]
+        public void DialogSettingsReachTheFieldMarkup()
+        {
+            DataModel m = project.Model;
+            m.FormFields.Add(new SingleLineData { Name = "name", Vorgabewert = "Ihr Name", Vorgabeloeschen = true, Cookie = true, CheckboxField = true, Pflicht = true, Meldung = "Bitte 'Name' angeben" });
+            m.FormFields.Add(new MultiLineData { Name = "text", Vorgabewert = "a\r\nb", MaxLaenge = "200", ZeichenAnzeige = true, ZeichenAnzeigeText = "Zeichen:" });
+            m.FormFields.Add(new CalendarData { Name = "datum", RelativeDateToday = true, RelativeDateDays = -3 });
+            m.FormFields.Add(new DropDownData { Name = "land", Felder = "DE\r\nAT", Groesse = "2" });
+            var upload = new FileUploadData { Name = "datei", ErrorMessageFileExtentions = "Nur PDF" };
+            upload.UploadFileExtensions.Add("PDF");
+            m.FormFields.Add(upload);
+            var popup = new PopupSelectField { Name = "farben", ReadOnly = true, MustSelectItem = true, ItemSelectCount = 2, SelectionErrorMessage = "Zwei Farben" };
+            popup.Items.Add(new PopupSelectItem { Text = "Rot", Preselected = true });
+            popup.Items.Add(new PopupSelectItem { Text = "Blau", AlwaysSelected = true });
+            popup.Items.Add(new PopupSelectItem { Text = "Gelb" });
+            m.FormFields.Add(popup);
+
+            string html = new StandardExport().GenerateCode(Write("template.htm", "<table><!-- FORMFIELDS --></table>"));
+
+            // 3 the check box enables the field, 1 focus clears the default text, 5 the own message, 2 the cookie
+            Assert.Contains("<input type=\"checkbox\" onclick=\"document.getElementById('name').disabled = !this.checked;\"> <input type=\"text\" name=\"name\" id=\"name\" required"
+                + " oninvalid=\"var f = this; f.setCustomValidity('Bitte \\u0027Name\\u0027 angeben'); setTimeout(function () { f.setCustomValidity(''); });\" disabled value=\"Ihr Name\""
+                + " onfocus=\"if (this.value == this.defaultValue) { this.value = ''; }\"><script>(function () { var f = document.getElementById('name'), k = 'name=';", html);
+            Assert.Contains("f.form.addEventListener('submit', function () { document.cookie = k + encodeURIComponent(f.value)", html);
+            // 4 the counter, 6 the relative start date, 7 the visible lines, 8 the file types
+            Assert.Contains("oninput=\"document.getElementById('text_count').innerHTML = this.value.length;\">a\r\nb</textarea><br>Zeichen: <span id=\"text_count\">3</span> / 200", html);
+            Assert.Contains("minDate: -3, maxDate: new Date(2100, 11, 31)", html);
+            Assert.Contains("<select name=\"land\" id=\"land\" size=\"2\">", html);
+            Assert.Contains("accept=\".pdf\" onchange=\"for (var i = 0; i < this.files.length; i++) { if (',.pdf,'.indexOf(", html);
+            Assert.Contains("{ alert('Nur PDF'); this.value = ''; break; }", html);
+            // 9 a read-only field with its list of check boxes; OK refuses fewer than two
+            Assert.Contains("<input type=\"text\" name=\"farben\" id=\"farben\" readonly> <button type=\"button\"", html);
+            Assert.Contains("<input type=\"checkbox\" value=\"Rot\" checked> Rot</label><br><label><input type=\"checkbox\" value=\"Blau\" checked disabled>", html);
+            Assert.Contains("if (s.length < 2) { alert('Zwei Farben'); return; } document.getElementById('farben').value = s.join(', ');", html);
         }
 
         [Fact]

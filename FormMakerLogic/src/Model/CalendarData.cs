@@ -10,7 +10,7 @@ namespace FormMakerLogic.Model
         public bool Vorgabeloeschen { get; set; }
         public int StartYear { get; set; } = 1900;
         public int EndYear { get; set; } = 2100;
-        // default value is today plus RelativeDateDays
+        // the first date offered is today plus RelativeDateDays
         public bool RelativeDateToday { get; set; }
         public int RelativeDateDays { get; set; }
     }

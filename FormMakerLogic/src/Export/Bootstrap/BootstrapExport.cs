@@ -1,6 +1,7 @@
 /*
  * Bootstrap layout: every field is a form-group row with the label beside the control; the
- * sub-fields of a multi-column field share the row in equal columns (col-sm-*). The buttons stand in
+ * sub-fields of a multi-column field share the row in equal columns (col-sm-*, col-md-* ... as the
+ * design optimises for). The buttons stand in
  * template sections <!-- SENDBUTTON -->...<!-- SENDBUTTONEND --> (RESETBUTTON, PRINTBUTTON).
  */
 using System;
@@ -38,6 +39,7 @@ namespace FormMakerLogic.Export.Bootstrap
 
         protected override string GenerateRow(IList<AFormFieldData> fields)
         {
+            string col = "col-" + new[] { "sm", "md", "lg", "xl" }[_m.BootstrapData.ResponsiveOptimization] + "-";
             var sb = new StringBuilder("\t<div class=\"form-group row\">" + Environment.NewLine);
             foreach (AFormFieldData field in fields)
             {
@@ -48,12 +50,12 @@ namespace FormMakerLogic.Export.Bootstrap
                 }
                 if (fields.Count == 1 && label != "")
                 {
-                    sb.Append("\t\t" + label.Insert(6, " class=\"col-sm-3 col-form-label\"") + Environment.NewLine);
-                    sb.Append("\t\t<div class=\"col-sm-9\">" + _generator.GenerateControl(field) + "</div>" + Environment.NewLine);
+                    sb.Append("\t\t" + label.Insert(6, " class=\"" + col + "3 col-form-label\"") + Environment.NewLine);
+                    sb.Append("\t\t<div class=\"" + col + "9\">" + _generator.GenerateControl(field) + "</div>" + Environment.NewLine);
                 }
                 else
                 {
-                    sb.Append("\t\t<div class=\"col-sm-" + (12 / fields.Count) + "\">" + label + _generator.GenerateControl(field) + "</div>" + Environment.NewLine);
+                    sb.Append("\t\t<div class=\"" + col + (12 / fields.Count) + "\">" + label + _generator.GenerateControl(field) + "</div>" + Environment.NewLine);
                 }
             }
             return sb.Append("\t</div>" + Environment.NewLine).ToString();
