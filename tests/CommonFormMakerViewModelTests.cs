@@ -7,6 +7,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using CommonFormMakerControlsWPF.ViewModels.Dialogs;
 using CommonFormMakerControlsWPF.ViewModels.Dialogs.ExportWizard;
 using CommonFormMakerControlsWPF.ViewModels.FormFieldsDialogs;
@@ -100,6 +101,8 @@ namespace Tests
             var vm = new SettingsPanelViewModel();
             var announced = new List<string>();
             vm.PropertyChanged += (s, e) => announced.Add(e.PropertyName);
+            var listener = new TestListener();
+            order.Listeners.Add(listener);
 
             order.New();
             Assert.Equal(new[] { "" }, announced);
@@ -107,6 +110,10 @@ namespace Tests
             // an empty name: every binding, Model's paths included, reads again
             Assert.Equal(new[] { "", "" }, announced);
             Assert.Equal("shop@example.com", vm.SettingsEmail1);
+            // last of all, once the project is in place, ProjectModified: the mail text's placeholder lists refill
+            var opened = new[] { ProjectLogic.NotificationType.Populate, ProjectLogic.NotificationType.ProjectModified };
+            Assert.Equal(opened, listener.Types.Skip(listener.Types.Count - 2).ToArray());
+            order.Listeners.Remove(listener);
         }
 
         [Fact]

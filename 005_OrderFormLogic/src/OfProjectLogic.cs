@@ -46,13 +46,15 @@ namespace OrderFormLogic
         }
 
         /// <summary>
-        /// A new project with default values.
+        /// A new project with default values; New and Load tell the listeners Populate, then
+        /// ProjectModified, on which the placeholder lists refill.
         /// </summary>
         public void New()
         {
             CopyValues(CreateModel(), Model);
             Dirty = false;
             Update(NotificationType.Populate, null);
+            Update(NotificationType.ProjectModified, null);
         }
 
         public void Load(string fileName)
@@ -62,6 +64,7 @@ namespace OrderFormLogic
             CopyValues(m, Model);
             Dirty = false;
             Update(NotificationType.Populate, null);
+            Update(NotificationType.ProjectModified, null);
         }
 
         public void Save(string fileName)
