@@ -56,7 +56,7 @@ namespace FormMakerLogic.Export.FieldGenerators
         public string GenerateControl(AFormFieldData field)
         {
             string name = Esc(field.Name);
-            string check = (field.Pflicht ? " required" : "") + Invalid(field.Meldung);
+            string check = Check(field);
             string common = " name=\"" + name + "\" id=\"" + name + "\"" + Cls(_inputClass) + check + Opt("pattern", field.Pattern) + (field.CheckboxField ? " disabled" : "");
             string html;
             switch (field)
@@ -137,7 +137,7 @@ namespace FormMakerLogic.Export.FieldGenerators
         private string Checkbox(CheckboxData c)
         {
             string name = Esc(c.Name);
-            return "<input type=\"checkbox\" name=\"" + name + "\" id=\"" + name + "\"" + Opt("value", c.Vorgabewert) + Cls(_checkClass) + (c.Pflicht ? " required" : "") + Invalid(c.Meldung) + ">";
+            return "<input type=\"checkbox\" name=\"" + name + "\" id=\"" + name + "\"" + Opt("value", c.Vorgabewert) + Cls(_checkClass) + Check(c) + ">";
         }
 
         // the times of TimeFieldLogic as a list, in the project's time field design
@@ -229,10 +229,11 @@ namespace FormMakerLogic.Export.FieldGenerators
             return clear ? " onfocus=\"if (this.value == this.defaultValue) { this.value = ''; }\"" : "";
         }
 
-        // the field's message in place of the browser's; it is taken back once shown, so the next try is checked anew
-        private static string Invalid(string message)
+        // mandatory, and the field's message in place of the browser's; it is taken back once shown, so the next try is checked anew
+        private static string Check(AFormFieldData field)
         {
-            return message == "" ? "" : " oninvalid=\"var f = this; f.setCustomValidity(" + JsText(message) + "); setTimeout(function () { f.setCustomValidity(''); });\"";
+            return (field.Pflicht ? " required" : "")
+                + (field.Meldung == "" ? "" : " oninvalid=\"var f = this; f.setCustomValidity(" + JsText(field.Meldung) + "); setTimeout(function () { f.setCustomValidity(''); });\"");
         }
 
         // a JavaScript string literal inside an attribute
