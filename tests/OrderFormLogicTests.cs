@@ -7,6 +7,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Text.RegularExpressions;
 using System.Threading;
 using CommonFormMakerControlsWPF.ViewModels.MainFormPanels;
 using FormMakerLogic;
@@ -179,6 +180,18 @@ namespace Tests
         }
 
         [Fact]
+        public void W3CssCompactArticleWithImageClosesItsRow()
+        {
+            OFDataModel m = NewProject(2, false);
+            m.W3CompactOptions = true;
+            ((ItemField)m.ItemFields[0]).Image.Base64 = "iVBORw0KGgo=";
+
+            string html = Exporter.Instance.GenerateHtml();
+
+            Assert.Equal(Regex.Matches(html, "<div").Count, Regex.Matches(html, "</div>").Count);
+        }
+
+        [Fact]
         public void RemoveInnerTemplateRemovesBlocksAcrossLines()
         {
             string page = "a\n<!--INNER_PAYPAL_START-->\nPayPal\n<!--INNER_PAYPAL_END-->\nb";
@@ -329,6 +342,12 @@ namespace Tests
             Assert.Equal("", l.EdtAddLabel);
             Assert.Equal(1, l.Tax);
             Assert.Equal("https://cdn.test/w3.css", l.LinkW3CSS);
+
+            // Init, as on every load, resets the second bank transfer too; the first stays the default
+            l.PaymentData.BankTransferData2.Active = true;
+            l.PaymentData.Init();
+            Assert.False(l.PaymentData.BankTransferData2.Active);
+            Assert.False(l.PaymentData.BankTransferData2.Default);
         }
 
         [Fact]
@@ -397,6 +416,14 @@ namespace Tests
             Assert.Equal("de", OfAppSettings.Lang);
             Assert.False(OfAppSettings.CheckTemplate);
             Assert.Equal("https://cdn.test/w3.css", OfAppSettings.LinkW3CSS);
+
+            // a reset brings the defaults back at the next start, and nothing is saved before it
+            OfAppSettings.ResetDefaults();
+            OfAppSettings.Save();
+            OfAppSettings.Reset = false;
+            OfAppSettings.Load();
+
+            Assert.Equal("undef", OfAppSettings.Lang);
         }
     }
 }

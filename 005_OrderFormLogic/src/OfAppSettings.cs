@@ -170,9 +170,13 @@ namespace OrderFormLogic
             Save();
         }
 
+        /// <summary>
+        /// Removes the settings file, so the next start begins with the defaults, and keeps later
+        /// saves of this session from writing it again.
+        /// </summary>
         public static void ResetDefaults()
         {
-            Save();
+            File.Delete(GetSettingsPath());
             _reset = true;
         }
 

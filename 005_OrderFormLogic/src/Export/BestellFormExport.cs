@@ -209,7 +209,6 @@ namespace OrderFormLogic.Export
                     hidden += ExportHelper.GenerateHiddenField("conf_payment_paypal_address", _ofModel.PaymentData.PaypalPaymentData.Address, true, true);
                     hidden += ExportHelper.GenerateHiddenField("conf_payment_paypal_sandbox", ExportHelper.BoolToStr(_ofModel.PaymentData.PaypalPaymentData.Sandbox), false, true);
                     hidden += ExportHelper.GenerateHiddenField("conf_payment_paypal_currency", _ofModel.PaymentData.PaypalPaymentData.Currency, false, true);
-                    hidden += ExportHelper.GenerateHiddenField("conf_payment_paypal_currency", _ofModel.PaymentData.PaypalPaymentData.Currency, false, true);
                     var encodedString = WebStringUtils.Utf8Base64EncodeForHiddenField(_ofModel.PaymentData.PaypalPaymentData.EmailText);
                     hidden += ExportHelper.GenerateHiddenField("conf_payment_paypal_info", encodedString, false, true);
                     // The PayPal label is fixed text, while the bank transfer labels come from
@@ -296,7 +295,7 @@ namespace OrderFormLogic.Export
                     s += "  <input type=\"hidden\" name=\"b_name" + i + "\" value=\"" + name + "\">" + Environment.NewLine;
                     s += "  <input type=\"hidden\" name=\"b_preis" + i + "\" value=\"" + NumberFormatter.ConvertPriceToString(item.Preis) + "\">" + Environment.NewLine;
                     s += "  <input type=\"hidden\" name=\"b_mwst" + i + "\" value=\"" + NumberFormatter.ConvertPriceToString(item.Mwst) + "\">" + Environment.NewLine;
-                    s += "  <input type=\"hidden\" name=\"b_bestnr" + i + "\" value=\"" + item.ArtikelNummer + "\">" + Environment.NewLine;
+                    s += "  <input type=\"hidden\" name=\"b_bestnr" + i + "\" value=\"" + WebStringUtils.EscapeHtml(item.ArtikelNummer) + "\">" + Environment.NewLine;
                     // Counts all options, including any of a type that gets no b_opt_type field
                     // below.
                     s += "  <input type=\"hidden\" name=\"b_opt_count" + i + "\" value=\"" + item.Optionen.Count + "\">" + Environment.NewLine;

@@ -76,6 +76,11 @@ namespace OrderFormLogic.Export.W3CSS
             if (m.W3CompactOptions)
             {
                 html = html + "</div>" + Environment.NewLine;
+                // the row that the image opened
+                if (_itemField.Image.Base64 != "")
+                {
+                    html = html + "</div>" + Environment.NewLine;
+                }
             }
 
 

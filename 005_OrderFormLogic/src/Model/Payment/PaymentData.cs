@@ -71,6 +71,9 @@ namespace OrderFormLogic.Model.Payment
         {
             Active = false;
             BankTransferData.Init();
+            BankTransferData2.Init();
+            // only the first bank transfer is the default payment
+            BankTransferData2.Default = false;
             SepaDebitData.Init();
             PaypalPaymentData.Init();
             PaymentLabelData.Init();
