@@ -77,12 +77,16 @@ namespace GalriTor
             } catch (Exception err)
             {
                 Console.WriteLine("Feher/Exception: " + err.Message);
-                // Only HTTP failures rerun the whole handler, which re-reads the file and may show
-                // the dialog again; other errors are only logged.
-                if (err is HttpRequestException)
+                // Only an HTTP failure of a click reruns the whole handler once, which re-reads the
+                // file and may show the dialog again; the rerun (sender this) and other errors are
+                // only logged.
+                if (err is HttpRequestException && sender != this)
                 {                  
                     btnHTTPClient_Click(this, e);                   
                 }
+            } finally
+            {
+                _httpClient.Dispose();
             }
         }
 
@@ -99,8 +103,7 @@ namespace GalriTor
                 if (ps.DialogResult.Value && proxyHelper.HttpClientHandler!=null)
                 {
                     HttpClient httpClient = new HttpClient(proxyHelper.HttpClientHandler);
-                    MessageBox.Show("Username: " + ps.ProxyHelper.Credentials.Username
-                        + "; Passwort: " + ps.ProxyHelper.Credentials.Password);
+                    MessageBox.Show("Username: " + ps.ProxyHelper.Credentials.Username);
                     
                     return httpClient;
                 } else

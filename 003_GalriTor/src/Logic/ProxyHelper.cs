@@ -131,9 +131,11 @@ namespace GalriTor.Logic
             {
                 try
                 {
-                    HttpClient httpClient = new HttpClient(this.HttpClientHandler);
-                    Console.WriteLine(await httpClient.GetStringAsync(this.exampleUri));
-                    connection = true;
+                    using (HttpClient httpClient = new HttpClient(this.HttpClientHandler))
+                    {
+                        Console.WriteLine(await httpClient.GetStringAsync(this.exampleUri));
+                        connection = true;
+                    }
                 }
                 catch (Exception)
                 {
