@@ -17,7 +17,13 @@ namespace CommonFormMakerControlsWPF.Controls
         {
             InitializeComponent();
 
-            ProjectLogic.Instance.Listeners.Add(this);
+            // listens while it is shown, and refills when it is shown again
+            Loaded += (s, e) =>
+            {
+                ProjectLogic.Instance.Listeners.Add(this);
+                Update(ProjectLogic.NotificationType.ProjectModified, null);
+            };
+            Unloaded += (s, e) => ProjectLogic.Instance.Listeners.Remove(this);
         }
 
         /// <summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
@@ -22,9 +23,9 @@ namespace CommonFormMakerControlsWPF.MainFormPanels
     /// </summary>
     public class TreeViewDragDropBehavior
     {
-        // A map from visual objects to behavior instances
-        private static Dictionary<TreeView, TreeViewDragDropBehavior> instances
-            = new Dictionary<TreeView, TreeViewDragDropBehavior>();
+        // A map from visual objects to behavior instances; it lets go of a tree view nothing else holds
+        private static ConditionalWeakTable<TreeView, TreeViewDragDropBehavior> instances
+            = new ConditionalWeakTable<TreeView, TreeViewDragDropBehavior>();
         // IsEnabled behavior property definition
 
         #region Dependency Property stuff
@@ -54,9 +55,17 @@ namespace CommonFormMakerControlsWPF.MainFormPanels
         // Sets the IsEnabled property (To be set as attached property to object of target type)
         public static void SetIsEnabled(DependencyObject obj, bool value)
         {
-            var behavior = GetAttachedBehavior(obj as TreeView);
-            behavior.AssociatedObject = obj as TreeView;
-            if (value)
+            obj.SetValue(IsEnabledProperty, value);
+        }
+
+        // This method will be invoked when the IsEnabled property changes, and only then.
+        public static void OnIsEnabledPropertyChanged(
+            DependencyObject dependencyObject,
+            DependencyPropertyChangedEventArgs e)
+        {
+            var behavior = GetAttachedBehavior(dependencyObject as TreeView);
+            behavior.AssociatedObject = dependencyObject as TreeView;
+            if ((bool)e.NewValue)
             {
                 behavior.Initialize();
             }
@@ -64,27 +73,12 @@ namespace CommonFormMakerControlsWPF.MainFormPanels
             {
                 behavior.CleanUp();
             }
-
-            obj.SetValue(IsEnabledProperty, value);
-        }
-
-        // This method will be invoked when the IsEnabled property changes.
-        public static void OnIsEnabledPropertyChanged(
-            DependencyObject dependencyObject,
-            DependencyPropertyChangedEventArgs e)
-        {
-            SetIsEnabled(dependencyObject, (bool)e.NewValue);
         }
 
         // Gets the attached behavior instance corresponding to a TreeView
         public static TreeViewDragDropBehavior GetAttachedBehavior(TreeView treeView)
         {
-            if (!instances.ContainsKey(treeView))
-            {
-                instances[treeView] = new TreeViewDragDropBehavior { AssociatedObject = treeView };
-            }
-
-            return instances[treeView];
+            return instances.GetValue(treeView, t => new TreeViewDragDropBehavior { AssociatedObject = t });
         }
 
         /// <summary>

@@ -40,8 +40,9 @@ namespace CommonFormMakerControlsWPF.FormFieldDialogs.Components
       if (e.Text == orig)
       {
         o = true;
-        TextBoxFieldName.Text += replacement;
-        TextBoxFieldName.SelectionStart = TextBoxFieldName.Text.Length;
+        int pos = TextBoxFieldName.SelectionStart;
+        TextBoxFieldName.SelectedText = replacement;
+        TextBoxFieldName.SelectionStart = pos + replacement.Length;
         TextBoxFieldName.SelectionLength = 0;
       }
       return o;
