@@ -80,11 +80,11 @@ namespace LandaBex.Logic
 						return TelerikThemeFactory.VisualStudio;
 
 					default:
-						return 0;
+						return TelerikThemeFactory.Fluent;
 				}
 			}
 			else
-				return 0;
+				return TelerikThemeFactory.Fluent;
 		}
 	}
 }
