@@ -343,7 +343,7 @@ namespace Tests
             Assert.Equal(1, l.Tax);
             Assert.Equal("https://cdn.test/w3.css", l.LinkW3CSS);
 
-            // Init, as on every load, resets the second bank transfer too; the first stays the default
+            // Init, as on every load, resets the second bank transfer too, without making it a second default
             l.PaymentData.BankTransferData2.Active = true;
             l.PaymentData.Init();
             Assert.False(l.PaymentData.BankTransferData2.Active);
