@@ -1,5 +1,5 @@
 /*
- * Licence logic of 002_ZenneLia, refusal paths only: without a valid act.inc or reg.inc nothing is
+ * Licence logic of ZenneLia, refusal paths only: without a valid act.inc or reg.inc nothing is
  * licensed, and an activation against the refusing stand-in leaves the product unactivated.
  */
 using System;
