@@ -40,11 +40,10 @@ namespace GalriTor
         private async void btnHTTPClient_Click(object sender, RoutedEventArgs e)
         {
             string _url = testUrl;
-            string _filepath = credentialsFolder;
             ProxyHelper proxyHelper = new ProxyHelper(_url);
             // Set before the checks below, since CredentialsExists reloads from FileName, which is
             // built from FilePath.
-            proxyHelper.FilePath = _filepath;
+            proxyHelper.FilePath = credentialsFolder;
 
             HttpClient _httpClient;
 

@@ -68,7 +68,7 @@ namespace GalriTor.Logic
         /// </summary>
         public XmlNode CreateXMLFromCredentials(XmlDocument doc)
         {
-            XmlElement credentials = (XmlElement)doc.CreateElement("Credentials");
+            XmlElement credentials = doc.CreateElement("Credentials");
             XmlNode username = doc.CreateElement("Username");
             XmlNode password = doc.CreateElement("Password");
             XmlText usernameText = doc.CreateTextNode( EncryptedText(this.Username) );
