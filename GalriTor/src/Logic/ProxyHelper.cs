@@ -152,12 +152,12 @@ namespace GalriTor.Logic
         /// </summary>
         public void SaveToXML()
         {
-            string p = "";
+            string proxyAddress = "";
             XmlDocument doc = new XmlDocument();
 
             if (ProxyURL != null)
             {
-                p = ProxyURL.ToString();
+                proxyAddress = ProxyURL.ToString();
             }
 
             try
@@ -166,7 +166,7 @@ namespace GalriTor.Logic
                 XmlNode proxies = doc.CreateElement("Proxies");
                 XmlNode proxy = doc.CreateElement("Proxy");
                 XmlNode proxyServer = doc.CreateElement("ProxyServer");
-                XmlText proxyServerText = doc.CreateTextNode(p);         
+                XmlText proxyServerText = doc.CreateTextNode(proxyAddress);         
                 proxyServer.AppendChild(proxyServerText);
                 proxy.AppendChild(proxyServer);
                 
