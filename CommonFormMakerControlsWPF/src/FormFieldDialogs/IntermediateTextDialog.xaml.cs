@@ -6,7 +6,7 @@ namespace CommonFormMakerControlsWPF.FormFieldDialogs
     /// <summary>
     ///     Interaction logic for IntermediateTextDialog.xaml
     /// </summary>
-    public partial class IntermediateTextDialog : IInterMediateTextDialogService
+    public partial class IntermediateTextDialog : IIntermediateTextDialogService
     {
         public IntermediateTextDialog()
         {

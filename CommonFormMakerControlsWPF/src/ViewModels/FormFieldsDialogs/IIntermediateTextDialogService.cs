@@ -1,6 +1,6 @@
 namespace CommonFormMakerControlsWPF.ViewModels.FormFieldsDialogs
 {
-    public interface IInterMediateTextDialogService : IFormFieldDialogService
+    public interface IIntermediateTextDialogService : IFormFieldDialogService
     {
         string IntermediateText { get; set; }
     }

@@ -7,8 +7,8 @@ namespace CommonFormMakerControlsWPF.ViewModels.FormFieldsDialogs
         private bool _transmit;
         public string IntermediateText
         {
-            get => (FormFieldDialogService as IInterMediateTextDialogService)?.IntermediateText;
-            set => ((IInterMediateTextDialogService)FormFieldDialogService).IntermediateText = value;
+            get => (FormFieldDialogService as IIntermediateTextDialogService)?.IntermediateText;
+            set => ((IIntermediateTextDialogService)FormFieldDialogService).IntermediateText = value;
         }
 
 

@@ -21,10 +21,10 @@ namespace CommonFormMakerControlsWPF.ViewModels.FormFieldsDialogs
         {
             if (value != null && parameter != null)
             {
-                int even = (int)value;
-                int value1 = System.Convert.ToInt32(parameter);
+                int index = (int)value;
+                int visibleIndex = System.Convert.ToInt32(parameter);
 
-                if (even == value1)
+                if (index == visibleIndex)
                 {
                     return Visibility.Visible;
                 }
