@@ -133,7 +133,7 @@ namespace Tests
                 return Answer;
             }
 
-            public bool EditCheckBoxDoxDialog(ref CheckboxData data)
+            public bool EditCheckBoxDialog(ref CheckboxData data)
             {
                 Calls.Add("edit");
                 data.Beschriftung = "edited";
@@ -187,13 +187,13 @@ namespace Tests
         {
             public bool Answer = true;
 
-            public bool NewCheckBoxDialog(ref PopupSelectItem data)
+            public bool NewItemDialog(ref PopupSelectItem data)
             {
                 data.Text = "n";
                 return Answer;
             }
 
-            public bool EditCheckBoxDoxDialog(ref PopupSelectItem data)
+            public bool EditItemDialog(ref PopupSelectItem data)
             {
                 data.Text = "edited";
                 return Answer;

@@ -24,7 +24,7 @@ namespace CommonFormMakerControlsWPF.FormFieldDialogs
             return ShowCheckBoxDialog(data, false);
         }
 
-        public bool EditCheckBoxDoxDialog(ref CheckboxData data)
+        public bool EditCheckBoxDialog(ref CheckboxData data)
         {
             return ShowCheckBoxDialog(data, true);
         }

@@ -19,12 +19,12 @@ namespace CommonFormMakerControlsWPF.FormFieldDialogs
         }
 
         #region IPopupSelectFieldDialogService
-        public bool NewCheckBoxDialog(ref PopupSelectItem data)
+        public bool NewItemDialog(ref PopupSelectItem data)
         {
             return ShowItemDialog(data);
         }
 
-        public bool EditCheckBoxDoxDialog(ref PopupSelectItem data)
+        public bool EditItemDialog(ref PopupSelectItem data)
         {
             bool ok = ShowItemDialog(data);
             // the entry was changed in place

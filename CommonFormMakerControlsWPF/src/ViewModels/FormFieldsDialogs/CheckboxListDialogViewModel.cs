@@ -81,7 +81,7 @@ namespace CommonFormMakerControlsWPF.ViewModels.FormFieldsDialogs
                 return;
             }
             var cbc = (CheckboxData)_selectCheckboxData.Clone();
-            if (CheckBoxListDialogService.EditCheckBoxDoxDialog(ref cbc))
+            if (CheckBoxListDialogService.EditCheckBoxDialog(ref cbc))
             {
                 var index = Checkboxes.IndexOf(_selectCheckboxData);
                 Checkboxes[index] = cbc;

@@ -21,7 +21,7 @@ namespace CommonFormMakerControlsWPF.ViewModels.FormFieldsDialogs
         /// falls nicht mit Cancel beendet wird, dann enthält der Parameter data die geänderten Daten
         /// </param>
         /// <returns>Boolean falls OK, false es Cancel</returns>
-        bool EditCheckBoxDoxDialog(ref CheckboxData data);
+        bool EditCheckBoxDialog(ref CheckboxData data);
         /// <summary>
         /// gibt false zurück, wenn wirklich gelöscht werden soll
         /// </summary>

@@ -12,7 +12,7 @@ namespace CommonFormMakerControlsWPF.ViewModels.FormFieldsDialogs
         /// </summary>
         /// <param name="data">Falls nicht abgebrochen wurde, steht im Parameter data das Data-Objekt mit den Daten des Eintrages</param>
         /// <returns>gibt false zurück, wenn der Dialog mit Cancel beendet wurde</returns>
-        bool NewCheckBoxDialog(ref PopupSelectItem data);
+        bool NewItemDialog(ref PopupSelectItem data);
 
         /// <summary>
         /// Zeigt einen Dialog zum Bearbeiten eines Eintrages
@@ -21,7 +21,7 @@ namespace CommonFormMakerControlsWPF.ViewModels.FormFieldsDialogs
         /// falls nicht mit Cancel beendet wird, dann enthält der Parameter data die geänderten Daten
         /// </param>
         /// <returns>Boolean falls OK, false es Cancel</returns>
-        bool EditCheckBoxDoxDialog(ref PopupSelectItem data);
+        bool EditItemDialog(ref PopupSelectItem data);
         /// <summary>
         /// gibt false zurück, wenn wirklich gelöscht werden soll
         /// </summary>

@@ -70,13 +70,13 @@ namespace CommonFormMakerControlsWPF.ViewModels.FormFieldsDialogs
         private void ActionEdit()
         {
             if (_selectedItem == null) return;
-            PopupDialogService.EditCheckBoxDoxDialog(ref _selectedItem);
+            PopupDialogService.EditItemDialog(ref _selectedItem);
         }
 
         private void ActionNew()
         {
             var selectItem = new PopupSelectItem();
-            if (PopupDialogService.NewCheckBoxDialog(ref selectItem))
+            if (PopupDialogService.NewItemDialog(ref selectItem))
             {
                 Items.Add(selectItem);
             }
