@@ -7,7 +7,7 @@ namespace CommonFormMakerControlsWPF.ViewModels.Dialogs
         void Close();
 
         /// <summary>
-        /// Frage nach Input, gibt false zurück, wenn OK, 
+        /// Frage nach Input, gibt true zurück, wenn OK
         /// </summary>
         /// <returns></returns>
         bool InputDialog(string inText, out string outText);
@@ -15,7 +15,7 @@ namespace CommonFormMakerControlsWPF.ViewModels.Dialogs
         MessageBoxResult SaveQuery();
 
         /// <summary>
-        /// gib false zurück, wenn wirklich gelöscht werden soll
+        /// gibt true zurück, wenn wirklich gelöscht werden soll
         /// </summary>
         /// <returns></returns>
         bool DeleteQuery();

@@ -3,7 +3,7 @@ namespace CommonFormMakerControlsWPF.ViewModels.Dialogs
     public interface IManageTemplateDialogService
     {
         /// <summary>
-        /// gibt false zurück, wenn wirklich gelöscht werden soll
+        /// gibt true zurück, wenn wirklich gelöscht werden soll
         /// </summary>
         /// <returns></returns>
         bool DeleteTemplate();

@@ -23,7 +23,7 @@ namespace CommonFormMakerControlsWPF.ViewModels.FormFieldsDialogs
         /// <returns>Boolean falls OK, false es Cancel</returns>
         bool EditItemDialog(ref PopupSelectItem data);
         /// <summary>
-        /// gibt false zurück, wenn wirklich gelöscht werden soll
+        /// gibt true zurück, wenn wirklich gelöscht werden soll
         /// </summary>
         /// <returns></returns>
         bool DeleteQuery();
