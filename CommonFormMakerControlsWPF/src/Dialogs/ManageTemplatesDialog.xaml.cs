@@ -10,9 +10,9 @@ namespace CommonFormMakerControlsWPF.Dialogs
   /// <summary>
   /// Interaction logic for ManageTemplatesDialog.xaml
   /// </summary>
-  public partial class ManageTemplatesManageTemplateDialog : IManageTemplateDialogService
+  public partial class ManageTemplatesDialog : IManageTemplateDialogService
   {
-    public ManageTemplatesManageTemplateDialog()
+    public ManageTemplatesDialog()
     {
       InitializeComponent();
       ViewModel.ManageTemplateDialogService = this;
