@@ -41,8 +41,8 @@ namespace CommonFormMakerControlsWPF.Dialogs
 
     private void Window_Loaded(object sender, RoutedEventArgs e)
     {
-      TextInput.Focus();
-      TextInput.SelectAll();
+      TextBoxInput.Focus();
+      TextBoxInput.SelectAll();
     }
   }
 }
