@@ -97,8 +97,7 @@ namespace CommonFormMakerControlsWPF.MainFormPanels
                 // others are listed by Name.
                 if (itemtemplate is IntermediateTextData)
                 {
-                    var intermediate = (IntermediateTextData) itemtemplate;
-                    ComboTemplates.Items.Add(FormFieldTemplateLogic.ShortenText(intermediate.Beschriftung));
+                    ComboTemplates.Items.Add(FormFieldTemplateLogic.ShortenText(itemtemplate.Beschriftung));
                 }
                 else
                 {
@@ -131,8 +130,7 @@ namespace CommonFormMakerControlsWPF.MainFormPanels
                 return;
             }
             var field = SelectedItem;
-            var myRemovedItems = field;
-            var text = ModelHelper.CheckInMailText(myRemovedItems, ProjectLogic.Instance.Model.MemoMailtext);
+            var text = ModelHelper.CheckInMailText(field, ProjectLogic.Instance.Model.MemoMailtext);
             MessageBoxResult result;
             if (!string.IsNullOrEmpty(text))
             {
@@ -675,15 +673,15 @@ namespace CommonFormMakerControlsWPF.MainFormPanels
         {
             MenuTreeTemplate.Visibility = Visibility.Visible;
             MenuTreeEdit.Visibility = Visibility.Visible;
-            var parent = SelectedItem;
-            if (parent is MultiColumnField)
+            var field = SelectedItem;
+            if (field is MultiColumnField)
             {
                 // Multicol: nicht änderbar, nicht als Template möglich!
                 MenuTreeTemplate.Visibility = Visibility.Collapsed;
                 MenuTreeEdit.Visibility = Visibility.Collapsed;
             }
 
-            if (parent is SeparatorField)
+            if (field is SeparatorField)
             {
                 MenuTreeTemplate.Visibility = Visibility.Collapsed;
             }
