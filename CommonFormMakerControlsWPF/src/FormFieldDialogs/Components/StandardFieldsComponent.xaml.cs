@@ -36,16 +36,16 @@ namespace CommonFormMakerControlsWPF.FormFieldDialogs.Components
 
     private bool HandleSpecial(TextCompositionEventArgs e, string orig, string replacement)
     {
-      bool o = false;
+      bool handled = false;
       if (e.Text == orig)
       {
-        o = true;
+        handled = true;
         int pos = TextBoxFieldName.SelectionStart;
         TextBoxFieldName.SelectedText = replacement;
         TextBoxFieldName.SelectionStart = pos + replacement.Length;
         TextBoxFieldName.SelectionLength = 0;
       }
-      return o;
+      return handled;
     }
 
     private void TextBoxFieldName_OnPreviewTextInput(object sender, TextCompositionEventArgs e)
@@ -53,14 +53,14 @@ namespace CommonFormMakerControlsWPF.FormFieldDialogs.Components
       bool eating = true;
       if (TextBoxFieldName.Text.Length == 0)
       {
-        if (!Regex.IsMatch(e.Text.ToString(), "[^a-z^A-Z^_]"))
+        if (!Regex.IsMatch(e.Text, "[^a-z^A-Z^_]"))
         {
           eating = false;
         }
       }
       else
       {
-        if (!Regex.IsMatch(e.Text.ToString(), "[^0-9^a-z^A-Z^_]"))
+        if (!Regex.IsMatch(e.Text, "[^0-9^a-z^A-Z^_]"))
         {
           eating = false;
         }
