@@ -19,22 +19,21 @@ namespace CommonFormMakerControlsWPF
             var enumerator = parent.GetLocalValueEnumerator();
             while (enumerator.MoveNext())
             {
-                var current = enumerator.Current;
-                var bindingObject = current.Property;
-                if (BindingOperations.IsDataBound(parent, bindingObject))
+                var property = enumerator.Current.Property;
+                if (BindingOperations.IsDataBound(parent, property))
                 {
-                    Binding binding = BindingOperations.GetBinding(parent, bindingObject);
+                    Binding binding = BindingOperations.GetBinding(parent, property);
                     if (binding == null)
                     {
                         continue;
                     }
                     foreach (var rule in binding.ValidationRules)
                     {
-                        ValidationResult result = rule.Validate(parent.GetValue(bindingObject), null);
+                        ValidationResult result = rule.Validate(parent.GetValue(property), null);
 
                         if (!result.IsValid)
                         {
-                            var bindingExpression = BindingOperations.GetBindingExpression(parent, bindingObject);
+                            var bindingExpression = BindingOperations.GetBindingExpression(parent, property);
                             Validation.MarkInvalid(bindingExpression ?? throw new InvalidOperationException(), new ValidationError(rule, bindingExpression, result.ErrorContent, null));
                             isValid = false;
                         }

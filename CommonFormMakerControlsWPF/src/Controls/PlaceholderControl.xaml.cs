@@ -34,15 +34,15 @@ namespace CommonFormMakerControlsWPF.Controls
         private void ButtonInsertPlaceHolder_OnClick(object sender, RoutedEventArgs e)
         {
 
-            var cur = (PlaceholderData) ComboPlaceHolders.SelectedItem;
-            if (cur != null)
+            var selected = (PlaceholderData) ComboPlaceHolders.SelectedItem;
+            if (selected != null)
             {
-                var tmp = "{#"+cur.Placeholder+"#}";
+                var placeholderText = "{#"+selected.Placeholder+"#}";
                 var pos = TextBox.SelectionStart;
 
 
-                TextBox.Text = TextBox.Text.Insert(pos, tmp);
-                TextBox.SelectionStart = pos + tmp.Length;
+                TextBox.Text = TextBox.Text.Insert(pos, placeholderText);
+                TextBox.SelectionStart = pos + placeholderText.Length;
                 TextBox.Focus();
             }
 

@@ -219,14 +219,14 @@ namespace CommonFormMakerControlsWPF.MainFormPanels
                         return;
                     }
 
-                    var parentOfTarget = (MultiColumnField)targetField;
-                    if (parentOfTarget.SubFields.Count >= 4)
+                    var multiColumnTarget = (MultiColumnField)targetField;
+                    if (multiColumnTarget.SubFields.Count >= 4)
                     {
                         return;
                     }
 
                     sourceFieldCol.Remove(sourceField);
-                    parentOfTarget.SubFields.Add(sourceField);
+                    multiColumnTarget.SubFields.Add(sourceField);
                     ProjectLogic.Instance.Dirty = true;
                     TreeViewHelper.SelectItem(this.AssociatedObject, sourceField);
                 }
