@@ -52,7 +52,7 @@ namespace OrderFormLogic.Export
             html = html.Replace("<!-- GESAMTPREIS -->", _ofModel.EdtGesamtpreis);
             html = html.Replace("<!-- OF_LANG -->", OfAppSettings.Lang);
             html = html.Replace("<!--PROGRAMNAME-->", Properties.Resources.AppName);
-            html = html.Replace("<!-- OFVERSION -->", "4.17.2");
+            html = html.Replace("<!-- OFVERSION -->", OfConsts.VERSION);
 
             var currency = _ofModel.EdtWaehrung;
             currency = DALogic.Web.WebStringUtils.ConvertCurrencyToHtml(currency);

@@ -77,21 +77,21 @@ namespace OrderFormLogic.Export
 
             // These are three separate ifs keyed on ComboFormType; the values 0, 1 and 2 each set
             // the export class, the matching payment.html and the template file name.
-            if (ProjectLogic.Instance.Model.ComboFormType == 0)         // Standard - Template Klassisch
+            if (ProjectLogic.Instance.Model.ComboFormType == OfConsts.STANDARD_FORM)         // Standard - Template Klassisch
             {
                 export = new StandardOrderFormExport();
                 export.IsHtmlExport = isHtmlExport;
                 payGenerator = new PaymentGenerator("res\\templates\\standard\\payment.html", OfProjectLogic.Instance.OFModel);
                 templateName = "template.htm";
             }
-            if (ProjectLogic.Instance.Model.ComboFormType == 1)         // Bootstrap
+            if (ProjectLogic.Instance.Model.ComboFormType == OfConsts.BOOTSTRAP_FORM)         // Bootstrap
             {
                 export = new BootstrapOrderFormExport();
                 export.IsHtmlExport = isHtmlExport;
                 payGenerator = new PaymentGenerator("res\\templates\\bootstrap\\payment.html", OfProjectLogic.Instance.OFModel);
                 templateName = "template_bootstrap.htm";
             }
-            if (ProjectLogic.Instance.Model.ComboFormType == 2)         // W3CSS
+            if (ProjectLogic.Instance.Model.ComboFormType == OfConsts.W3CSS_FORM)         // W3CSS
             {
                 export = new W3CSSOrderFormExport();
                 export.IsHtmlExport = isHtmlExport;

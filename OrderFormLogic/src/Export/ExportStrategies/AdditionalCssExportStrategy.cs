@@ -22,15 +22,15 @@ namespace OrderFormLogic.Export.ExportStrategies
                                    
             switch (OfProjectLogic.Instance.OFModel.ComboFormType)
             {
-                case 0:
+                case OfConsts.STANDARD_FORM:
                 {                   
                    break;
                 }
-                case 1:
+                case OfConsts.BOOTSTRAP_FORM:
                 {                    
                     break;
                 }
-                case 2:
+                case OfConsts.W3CSS_FORM:
                 {
                     
                     break;

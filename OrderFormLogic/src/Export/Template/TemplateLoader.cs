@@ -16,7 +16,7 @@ namespace OrderFormLogic.Export.Template
             string templateName = "";
             var m = OfProjectLogic.Instance.OFModel;
 
-            if (FormMakerLogic.ProjectLogic.Instance.Model.ComboFormType == 0)      // Klassisch
+            if (FormMakerLogic.ProjectLogic.Instance.Model.ComboFormType == OfConsts.STANDARD_FORM)      // Klassisch
             {
                 templateName = "template.htm";
 
@@ -26,7 +26,7 @@ namespace OrderFormLogic.Export.Template
                 }
             }
 
-            if (FormMakerLogic.ProjectLogic.Instance.Model.ComboFormType == 1)      // Bootstrap
+            if (FormMakerLogic.ProjectLogic.Instance.Model.ComboFormType == OfConsts.BOOTSTRAP_FORM)      // Bootstrap
             {
                 templateName = "template_bootstrap.htm";
 
@@ -36,7 +36,7 @@ namespace OrderFormLogic.Export.Template
                 }
             }
 
-            if (FormMakerLogic.ProjectLogic.Instance.Model.ComboFormType == 2)      // W3CSS
+            if (FormMakerLogic.ProjectLogic.Instance.Model.ComboFormType == OfConsts.W3CSS_FORM)      // W3CSS
             {
                 templateName = "template_w3css.htm";
 

@@ -13,7 +13,7 @@ namespace OrderFormLogic.Export.Template
     {
         public static bool IsOldTemplate()
         {
-            if (!TemplateLoader.GetTemplate().Contains("<!--TEMPLATE:5-->"))
+            if (!TemplateLoader.GetTemplate().Contains(OfConsts.TemplateVersion))
                 return true;
 
 
