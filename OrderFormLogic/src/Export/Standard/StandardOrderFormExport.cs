@@ -25,13 +25,9 @@ namespace OrderFormLogic.Export.Standard
 {
     public class StandardOrderFormExport : FormMakerLogic.Export.Standard.StandardExport
     {
-        private string _version = "";
-
-
         public override string GenerateCode(string templateFile)
         {
             OFDataModel m = OfProjectLogic.Instance.OFModel;
-            _version = "4.17.2";
 
             string content = base.GenerateCode(templateFile);
 

@@ -15,8 +15,7 @@ namespace OrderFormLogic.Export.Standard
         public override string GenerateHtml()
         {
             string s = "";
-            string s2 = "";
-            string[] comboItems = _option.DefaultValue.Split(char.Parse("#"));
+            string[] comboItems = _option.DefaultValue.Split('#');
             string optionStr = "";
             string cssString = "";
 

@@ -28,13 +28,9 @@ namespace OrderFormLogic.Export.W3CSS
 {
     public class W3CSSOrderFormExport : FormMakerLogic.Export.W3CSS.W3CSSExport
     {
-        private string _version = "";
-
-
         public override string GenerateCode(string templateFile)
         {
             OFDataModel m = OfProjectLogic.Instance.OFModel;
-            _version = "4.17.2";
 
             string content = base.GenerateCode(templateFile);
 
@@ -95,8 +91,7 @@ namespace OrderFormLogic.Export.W3CSS
         {
             OFDataModel m = OfProjectLogic.Instance.OFModel;
 
-            string content = base.GenerateCSS();
-            return content;
+            return base.GenerateCSS();
         }
 
 
