@@ -8,11 +8,11 @@ namespace OrderFormLogic.Export.Bootstrap
 {
     public class BootstrapPriceOptionGen : AOptionGenerator
     {
-        private SelectPriceOption _priceItem;
+        private SelectPriceOption _priceOption;
 
         public BootstrapPriceOptionGen(AOption option, int index, int optionIndex, bool css, ItemField item) : base(option, index, optionIndex, css, item)
         {
-            _priceItem = (SelectPriceOption)option;
+            _priceOption = (SelectPriceOption)option;
         }
 
         /// <summary>
@@ -20,9 +20,9 @@ namespace OrderFormLogic.Export.Bootstrap
         /// </summary>
         public override string GenerateHtml()
         {
-            string Html = "<p>" + _priceItem.NameLabel + "<br>" + Environment.NewLine;
+            string Html = "<p>" + _priceOption.NameLabel + "<br>" + Environment.NewLine;
 
-            if (!_priceItem.IsRadio)
+            if (!_priceOption.IsRadio)
             {
                 Html += "<select name=\"b_opt" + _itemIndex.ToString() + "_" + _optionIndex.ToString() + "\" onchange=\"preisUpdateArt();\" class=\"form-control\">" + Environment.NewLine;
             }
@@ -31,7 +31,7 @@ namespace OrderFormLogic.Export.Bootstrap
             bool isFirstEntry = true;
             string checked_selected = " checked";
             // Generate the price items as options
-            foreach (SelectPriceItem priceItem in _priceItem.Items)
+            foreach (SelectPriceItem priceItem in _priceOption.Items)
             {
                 string priceStr = NumberFormatter.FormatPriceWithCurrency(priceItem.Price, true, true, true);
 
@@ -39,7 +39,7 @@ namespace OrderFormLogic.Export.Bootstrap
                 string priceStrValue = NumberFormatter.ConvertPriceToString(priceItem.Price);
                 priceStrValue = priceItem.Name + "#" + priceStrValue;
 
-                if (!_priceItem.IsRadio)
+                if (!_priceOption.IsRadio)
                 {
                     options += "<option value=\"" + priceStrValue + "\">" + priceItem.Name + " - " + priceStr + "</option>" + Environment.NewLine;
                 }
@@ -54,7 +54,7 @@ namespace OrderFormLogic.Export.Bootstrap
                 }
             }
             // depending on the type (select option or radio) generate the html
-            if (!_priceItem.IsRadio)
+            if (!_priceOption.IsRadio)
             {
                 Html += options + "</select>" + Environment.NewLine;
             }

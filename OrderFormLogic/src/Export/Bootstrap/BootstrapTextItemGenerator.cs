@@ -6,11 +6,11 @@ namespace OrderFormLogic.Export.Bootstrap
 {
     public class BootstrapTextItemGenerator : AItemExportGenerator
     {
-        private TextField _itemField;
+        private TextField _textField;
 
         public BootstrapTextItemGenerator(AItemField field, int index) : base(field, index)
         {
-            _itemField = (TextField)field;
+            _textField = (TextField)field;
         }
 
         /// <summary>
@@ -26,11 +26,11 @@ namespace OrderFormLogic.Export.Bootstrap
             string Html = "";
             Html = "<div class=\"row\">" + Environment.NewLine;
             Html += "\t<div class=\"col-sm-12\">" + Environment.NewLine;
-            if (_itemField.Heading != "")
+            if (_textField.Heading != "")
             {
-                Html += "\t\t<h3>" + _itemField.Heading + "</h3>" + Environment.NewLine;
+                Html += "\t\t<h3>" + _textField.Heading + "</h3>" + Environment.NewLine;
             }
-            Html +="       <p>" + _itemField.Text + "</p>" + Environment.NewLine;
+            Html +="       <p>" + _textField.Text + "</p>" + Environment.NewLine;
             Html += "   </div>" + Environment.NewLine;
             Html += "</div>" + Environment.NewLine;
             Html += "<hr>" + Environment.NewLine + Environment.NewLine;

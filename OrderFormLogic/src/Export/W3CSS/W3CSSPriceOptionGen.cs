@@ -13,21 +13,21 @@ namespace OrderFormLogic.Export.W3CSS
 {
     public class W3CSSPriceOptionGen : AOptionGenerator
     {
-        private SelectPriceOption _priceItem;
+        private SelectPriceOption _priceOption;
 
         public W3CSSPriceOptionGen(AOption option, int index, int optionIndex, bool css, OrderFormLogic.Model.ItemField item)
             : base(option, index, optionIndex, css, item)
         {
-            _priceItem = (SelectPriceOption)option;
+            _priceOption = (SelectPriceOption)option;
         }
 
         public override string GenerateHtml()
         {
-            string html = "<p>" + _priceItem.NameLabel + "<br>" + Environment.NewLine;
+            string html = "<p>" + _priceOption.NameLabel + "<br>" + Environment.NewLine;
 
             // For the drop-down, the option tags are collected in opt and added after the loop,
             // followed by the closing select tag.
-            if (_priceItem.IsRadio == false)
+            if (_priceOption.IsRadio == false)
             {
                 html = html + "<select name=\"b_opt" + _itemIndex.ToString() + "_" + _optionIndex.ToString() + "\" " +
                                 "onchange=\"preisUpdateArt();\" class=\"w3-input optioninput <!--FormFieldStype--><!--FieldBackgroundColor-->\">" + Environment.NewLine;
@@ -37,12 +37,12 @@ namespace OrderFormLogic.Export.W3CSS
             bool isFirst = true;
             string checked_att = " checked";
             // With no items, the drop-down is empty and the radio form shows only the label.
-            foreach(var item in _priceItem.Items)
+            foreach(var item in _priceOption.Items)
             {
                 string showPriceHtml = NumberFormatter.FormatPriceWithCurrency(item.Price, true, true, true);
                 string priceHtml = NumberFormatter.ConvertPriceToString(item.Price);
                 priceHtml = item.Name + "#" + priceHtml;
-                if (_priceItem.IsRadio == false)
+                if (_priceOption.IsRadio == false)
                 {
                     opt = opt + "<option value=\"" + priceHtml + "\">" + item.Name + " - " + showPriceHtml + "</option>" + Environment.NewLine;
                 }
@@ -66,7 +66,7 @@ namespace OrderFormLogic.Export.W3CSS
                 }
             }
 
-            if (_priceItem.IsRadio == false)
+            if (_priceOption.IsRadio == false)
             {
                 html = html + opt + "</select>" + Environment.NewLine;
             }

@@ -16,11 +16,11 @@ namespace OrderFormLogic.Export.W3CSS
 {
     public class W3CSSTextItemGenerator : AItemExportGenerator
     {
-        private TextField _itemField;
+        private TextField _textField;
 
         public W3CSSTextItemGenerator(AItemField field, int index) : base(field, index)
         {
-            _itemField = (TextField)field;
+            _textField = (TextField)field;
         }
 
         public override string GenerateHtml()
@@ -31,12 +31,12 @@ namespace OrderFormLogic.Export.W3CSS
 
             // The heading is written only when it is not empty; the text paragraph is always
             // written.
-            if(_itemField.Heading != "")
+            if(_textField.Heading != "")
             {
-                html = html + "		<h3>" + _itemField.Heading + "</h3>" + Environment.NewLine;
+                html = html + "		<h3>" + _textField.Heading + "</h3>" + Environment.NewLine;
             }
 
-            html = html + "       <p>" + _itemField.Text + "</p>" + Environment.NewLine;
+            html = html + "       <p>" + _textField.Text + "</p>" + Environment.NewLine;
 
             html = html + "</div>" + Environment.NewLine;
 
