@@ -79,12 +79,12 @@ namespace OrderFormLogic.Export.CommonExport
 
                 str = str + "      option = 0;" + Environment.NewLine;
 
-                for (int itemIndex = 0; itemIndex < _itemField.Optionen.Count; itemIndex++)
+                for (int optionIndex = 0; optionIndex < _itemField.Optionen.Count; optionIndex++)
                 {
 
-                    if (_itemField.Optionen[itemIndex] is Model.Options.SelectPriceOption)
+                    if (_itemField.Optionen[optionIndex] is Model.Options.SelectPriceOption)
                     {
-                        str = str + "      option += Get_b_opt" + _index.ToString() + "_" + itemIndex.ToString() + "_Price();" + Environment.NewLine;
+                        str = str + "      option += Get_b_opt" + _index.ToString() + "_" + optionIndex.ToString() + "_Price();" + Environment.NewLine;
                     }
 
                 }

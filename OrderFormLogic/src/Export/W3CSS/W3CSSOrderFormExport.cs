@@ -34,8 +34,8 @@ namespace OrderFormLogic.Export.W3CSS
 
             string content = base.GenerateCode(templateFile);
 
-            CommonBestellFormExport ue = new CommonBestellFormExport();
-            content = ue.GenerateCode(content);
+            CommonBestellFormExport commonFormExport = new CommonBestellFormExport();
+            content = commonFormExport.GenerateCode(content);
 
             string items_html = "";
             int itemIndex = 0;
